@@ -1,0 +1,45 @@
+using System.Linq;
+using System.Collections.Generic;
+using GooglePlayGames;
+using UnityEngine;
+
+public class AIPlayer : BasePlayer {
+
+	/// <summary>
+	/// Reads Player.Instance, so the human player's team must already exist.
+	/// </summary>
+	public AIPlayer() {
+		info = new PlayerInfo();
+		info.name = StaticData.AINames[Random.Range(0, StaticData.AINames.Length)];
+		// Range excludes the upper bound, so sex is 1 or 2.
+		info.sex = (PlayerSex)Random.Range(1, 3);
+		info.playerBalls = new Dictionary<BallType, string>();
+		info.playerCatsList = new Dictionary<int, int>();
+		CreateCatsForAI();
+	}
+
+
+	public override void Init(PlayerInfo info) {
+	}
+
+    public override PlayerInfo GetInfo() {
+        return info;
+    }
+
+	private void CreateCatsForAI() {
+		// Example: team strength 300 gives k = 100 and a band of 70..110.
+		int teamStrength = Player.Instance.GetInfo().pvpTeam.Sum(x => x.strength);
+		int k = teamStrength / 3;
+		int _lowPowerBorder = k - Mathf.RoundToInt(k*0.3f);
+		int _highPowerBoreder = k + Mathf.RoundToInt(k*0.1f);
+		List<CatInfo> tmp = StaticData.CatParams.Where(x => x.strength >= _lowPowerBorder && x.strength <= _highPowerBoreder).ToList();
+		
+		// Each pick is removed from tmp, so the three cats differ; this needs at least three cats
+		// in the band.
+		for (int i = 0; i < 3; i++) {
+			CatInfo cat = tmp[Random.Range(0, tmp.Count)];
+			tmp.Remove(cat);
+			info.pvpTeam.Add(cat);
+		}
+	}
+}

@@ -1,0 +1,195 @@
+using UnityEngine;
+using System.Collections.Generic;
+using System;
+
+/// <summary>
+/// Keeps the active daily quest list, hands out new quests on a cooldown, drops expired ones and
+/// routes player actions to quests.
+/// </summary>
+public class DailyQuestManager : MonoBehaviour
+{
+    private static DailyQuestManager _instance;
+
+    public int maxDailyQuestCount;
+    private List<DailyQuest> dailyQuest;
+    public bool isOpened;
+
+    private void Awake()
+    {
+        // First instance wins; later copies destroy their whole game object.
+        if (_instance == null)
+        {
+            _instance = this;
+        }
+        else
+        {
+            Destroy(this.gameObject);
+        }
+    }
+
+    public static DailyQuestManager GetInstance()
+    {
+        return _instance;
+    }
+
+    public void LoadQuests()
+    {
+        // A nonzero last quest time means quests were unlocked in an earlier session.
+        isOpened = StaticData.lastDailyQuestTime != 0;
+        dailyQuest = Serializator.LoadDailyQuests();
+    }
+
+    public void TryOpenDailyQuests()
+    {
+        // Unlocks once: level three or above, tutorial finished and no quest ever given.
+        if (Player.Instance.GetInfo().level >= 3 && StaticData.lastDailyQuestTime == 0 && !StaticData.tutorial)
+        {
+            isOpened = true;
+            StaticData.lastDailyQuestTime = ConnectionManager.GetTime();
+            dailyQuest = new List<DailyQuest>();
+            CreateNewDailyQuest();
+        }
+    }
+
+    public void CheckDailyQuests()
+    {
+        if (isOpened)
+        {
+            // Expired quests are removed before deciding on a new one.
+            CheckExperienceDate();
+
+            long currTime = ConnectionManager.GetTime();
+            // At most one new quest per call, even if several cooldowns have passed.
+            if (currTime - StaticData.lastDailyQuestTime >= _define.dailyQuestCdTime) //можно создавать новый квест
+            {
+                CreateNewDailyQuest();
+            }
+        }
+    }
+
+    public void CheckExperienceDate()
+    {
+        // Expiry is only checked with a connection, since time comes from ConnectionManager.
+        if (ConnectionManager.CheckInternetConnection())
+        {
+            long currTime = ConnectionManager.GetTime();
+            for (int i = 0; i < dailyQuest.Count; i++)
+            {
+                if (currTime - dailyQuest[i].beginTime >= _define.dailyQuestLifeTime)
+                {
+                    dailyQuest[i].isExpired = true;
+                }
+            }
+            // Flag first, then remove, so the loop index stays valid.
+            dailyQuest.RemoveAll(x => x.isExpired);
+        }
+    }
+
+    public void ReceiveMsg(PlayerAction act)
+    {
+        if (isOpened)
+        {
+            bool result = false;
+            for (int i = 0; i < dailyQuest.Count; i++)
+            {
+                // Every quest sees the action; completion is handled once after the loop.
+                if (dailyQuest[i].Check(act))
+                {
+                    result = true;
+                }
+            }
+            if (result)
+            {
+                CompleteQuests();
+            }
+        }
+    }
+
+    public void ReceiveMsgWithParam(PlayerAction act, int count)
+    {
+        if (isOpened)
+        {
+            bool result = false;
+            for (int i = 0; i < dailyQuest.Count; i++)
+            {
+                if (dailyQuest[i].CheckWithParam(act, count))
+                {
+                    result = true;
+                }
+            }
+            if (result)
+            {
+                CompleteQuests();
+            }
+        }
+    }
+
+    private void CompleteQuests()
+    {
+        for (int i = 0; i < dailyQuest.Count; i++)
+        {
+            if (dailyQuest[i].isComplete)
+            {
+                UIController.GetInstance().ShowQuestCompleteWindow(dailyQuest[i]);
+            }
+        }
+        // Completed quests are shown first, then removed and the list saved.
+        dailyQuest.RemoveAll(x => x.isComplete);
+        Serializator.SaveDailyQuests(dailyQuest);
+    }
+
+    private DailyQuest CreateNewDailyQuest()
+    {
+        int id = UnityEngine.Random.Range(0, StaticData.QuestStore.Count);
+        // Rerolls only against the first quest's id; the result is clamped to the current quest
+        // count.
+        if (dailyQuest.Count != 0 && id == dailyQuest[0].id)
+        {
+            id = UnityEngine.Mathf.Clamp(id + UnityEngine.Random.Range(0, dailyQuest.Count), 0, dailyQuest.Count);
+        }
+        DailyQuest temp = new SimpleDailyQuest(StaticData.QuestStore[id]);
+        Analytics.LogEvent(_define.dailyQuestTaken, new System.Collections.Generic.Dictionary<string, object>() { { _define.dailyQuestId, temp.id}});
+
+        // Shows the popup in the scene UI when a camera scene exists, else in the menu.
+        if (CameraSceneController.GetInstance() != null)
+        {
+            UIController.GetInstance().ShowNewQuestWindow(temp);
+        }
+        else
+        {
+            Menu.MenuViewController.GetInstance().ShowNewDailyQuestWindow(temp);
+        }
+
+        dailyQuest.Add(temp);
+
+        // The cooldown restarts from the new quest's begin time.
+        StaticData.lastDailyQuestTime = temp.beginTime;
+
+        Serializator.SaveDailyQuests(dailyQuest);
+        return temp;
+    }
+
+    public List<DailyQuest> GetQuests()
+    {
+        return dailyQuest;
+    }
+
+    public void SaveQuests()
+    {
+        Serializator.SaveDailyQuests(dailyQuest);
+    }
+
+    /// <summary>
+    /// Saves on pause, since the app may be killed without further callbacks.
+    /// </summary>
+    void OnApplicationPause(bool pauseStatus)
+    {
+        if (isOpened)
+        {
+            if (dailyQuest != null)
+            {
+                Serializator.SaveDailyQuests(dailyQuest);
+            }
+        }
+    }
+}

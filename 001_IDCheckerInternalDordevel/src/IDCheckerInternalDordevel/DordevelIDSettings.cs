@@ -1,0 +1,57 @@
+using UnityEngine;
+
+namespace IDCheckerInternalDordevel {
+  public class DordevelIDSettings : ScriptableObject {
+    private const string DordevelSettingsAssetName      = "DordevelIDSettings";
+    private const string DordevelSettingsPath           = "Resources/Dordevel";
+    private const string DordevelSettingsAssetExtension = ".asset";
+    private static DordevelIDSettings instance;
+
+    /// <summary>
+    /// Not serialized because it is private without SerializeField, so saved values do not persist.
+    /// </summary>
+    private bool logging = true;
+
+    public static void SettingsChanged() {
+      DirtyEditor();
+    }
+
+    public static bool Logging {
+      get {
+        return Instance.logging;
+      }
+      set {
+        if (Instance.logging != value) {
+          Instance.logging = value;
+          DirtyEditor();
+        }
+      }
+    }
+    public static void ResetInstance() {
+      instance = null;
+    }
+    public static void CreateNewInstance() {
+      instance = ScriptableObject.CreateInstance<DordevelIDSettings>();
+    }
+    private static DordevelIDSettings Instance {
+      get {
+        if (instance == null) {
+          // Joined without a separator this gives "Resources/DordevelDordevelIDSettings.asset";
+          // Resources.Load takes paths relative to a Resources folder and without extension.
+          instance = Resources.Load(DordevelSettingsPath + DordevelSettingsAssetName + DordevelSettingsAssetExtension) as DordevelIDSettings;
+          if (instance == null) {
+            // If not found, autocreate the asset object.
+            CreateNewInstance();
+          }
+        }
+        return instance;
+      }
+    }
+
+    private static void DirtyEditor() {
+    }
+
+    public void Clear() {
+    }
+  }
+}

@@ -1,0 +1,50 @@
+using System.Net;
+using System.IO;
+
+namespace IDCheckerInternalDordevel {
+  public class Request {
+    static private string _get(string url) {
+      var responseString = string.Empty;
+
+      // Synchronous request that blocks the caller until the whole body is read; HTTP errors
+      // surface as WebException.
+      var request = (HttpWebRequest)WebRequest.Create(url);
+      request.Method = "GET";
+      request.Accept = "application/json";
+      using (HttpWebResponse response = (HttpWebResponse)request.GetResponse()) {
+        using (Stream responseStream = response.GetResponseStream()) {
+          using (var reader = new StreamReader(responseStream)) {
+            responseString = reader.ReadToEnd();
+          }
+        }
+      }
+
+      return responseString;
+    }
+
+    static private string _post(string url, string json) {
+      var request = (HttpWebRequest)WebRequest.Create(url);
+      request.Method = "POST";
+
+      // The json argument is never sent, and the response object is not disposed.
+      var response = (HttpWebResponse)request.GetResponse();
+      var s = string.Empty;
+      using (var sw = new StreamReader(response.GetResponseStream())) {
+        s = sw.ReadToEnd();
+      }
+
+      return s;
+    }
+    static public TokenInformation Get_ID_JSON(string bundle) {
+      // The bundle is appended without escaping, so characters such as & or spaces change the
+      // query.
+      string url = ("http://db.idregistry.example/query/?bundle=" + bundle);
+      return TokenInformation.ParseJSON(Request._get(url));
+    }
+    static public string Post_ID_JSON(string json) {
+      var url = "http://db.idregistry.example/query/?json=";
+      // Sends the JSON as a GET query string without encoding, not through _post.
+      return _get(url + json);
+    }
+  }
+}
