@@ -1,6 +1,5 @@
 using System.Linq;
 using System.Collections.Generic;
-using GooglePlayGames;
 using UnityEngine;
 
 public class AIPlayer : BasePlayer {

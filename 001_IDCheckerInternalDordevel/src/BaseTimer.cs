@@ -11,7 +11,7 @@ public class BaseTimer : MonoBehaviour
     protected long lastTimeChecked;
 
 
-    public virtual void Create(long needTime, Action runCallBack, Action completeCallback)
+    public virtual void Create(long needTime, Action runCallBack = null, Action completeCallback = null)
     {
         totalTime = needTime;
 

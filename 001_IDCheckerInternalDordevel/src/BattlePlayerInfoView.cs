@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using System.Linq;
-using PathologicalGames;
 
 /// <summary>
 /// Shows one side of a PvP match: name, icon, team strength and the team's cat slots, chosen by

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using PathologicalGames;
 
 public class BattleView : MonoBehaviour
 {

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Collections;
 using System.IO;
-using CnControls;
 
 /// <summary>
 /// Runs the timed lure that spawns cats around the player.

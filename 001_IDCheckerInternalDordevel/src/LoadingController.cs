@@ -32,13 +32,14 @@ public class LoadingController : MonoBehaviour
 
     private void Awake()
     {
+        StaticData.Init();
         // clearSettings wipes PlayerPrefs and saved progress on every launch while it is set.
         if (clearSettings)
         {
             ClearSettings();
         }
 
-        Localizator.activeLanguage = (Application.systemLanguage == SystemLanguage.Russian) ? Language.RUSSIAN : Language.ENGLISH;
+        Localizator.activeLanguage = (Application.systemLanguage == SystemLanguage.Russian) ? Language.RU : Language.EN;
         Screen.sleepTimeout = SleepTimeout.NeverSleep;
         // Kept across scene loads so OnApplicationQuit still fires after the map scene takes over.
         DontDestroyOnLoad(gameObject);

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using PathologicalGames;
 
 /// <summary>
 /// Keeps the remaining PvP battle count in step with the cooldown timer and the PvP button.

@@ -1,4 +1,3 @@
-using Hero;
 using Map;
 using System;
 using System.Collections.Generic;

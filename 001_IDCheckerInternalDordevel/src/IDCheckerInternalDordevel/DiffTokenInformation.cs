@@ -20,9 +20,9 @@ namespace IDCheckerInternalDordevel {
         return;
       }
 
-      if (local.AmplitudeID     == remote.AmplitudeID)     { AmplitudeID     = ChangeType.Unchanged; }
-      if (local.ApplicationName == remote.ApplicationName) { ApplicationName = ChangeType.Unchanged; }
-      if (local.IsCompleted     == remote.IsCompleted)     { IsCompleted     = ChangeType.Unchanged; }
+      AmplitudeID     = local.AmplitudeID     == remote.AmplitudeID     ? ChangeType.Unchanged : ChangeType.Changed;
+      ApplicationName = local.ApplicationName == remote.ApplicationName ? ChangeType.Unchanged : ChangeType.Changed;
+      IsCompleted     = local.IsCompleted     == remote.IsCompleted     ? ChangeType.Unchanged : ChangeType.Changed;
 
 
       // Platforms are matched by PlatformName; with duplicate names Find takes the first match

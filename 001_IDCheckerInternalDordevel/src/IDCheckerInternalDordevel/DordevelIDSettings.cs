@@ -3,7 +3,7 @@ using UnityEngine;
 namespace IDCheckerInternalDordevel {
   public class DordevelIDSettings : ScriptableObject {
     private const string DordevelSettingsAssetName      = "DordevelIDSettings";
-    private const string DordevelSettingsPath           = "Resources/Dordevel";
+    private const string DordevelSettingsPath           = "Dordevel/";
     private const string DordevelSettingsAssetExtension = ".asset";
     private static DordevelIDSettings instance;
 
@@ -36,9 +36,7 @@ namespace IDCheckerInternalDordevel {
     private static DordevelIDSettings Instance {
       get {
         if (instance == null) {
-          // Joined without a separator this gives "Resources/DordevelDordevelIDSettings.asset";
-          // Resources.Load takes paths relative to a Resources folder and without extension.
-          instance = Resources.Load(DordevelSettingsPath + DordevelSettingsAssetName + DordevelSettingsAssetExtension) as DordevelIDSettings;
+          instance = Resources.Load(DordevelSettingsPath + DordevelSettingsAssetName) as DordevelIDSettings;
           if (instance == null) {
             // If not found, autocreate the asset object.
             CreateNewInstance();

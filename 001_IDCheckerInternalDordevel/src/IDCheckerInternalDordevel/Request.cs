@@ -3,6 +3,9 @@ using System.IO;
 
 namespace IDCheckerInternalDordevel {
   public class Request {
+    // The ID registry's address; a test points it at a registry on this machine.
+    static public string Host = "http://db.idregistry.example";
+
     static private string _get(string url) {
       var responseString = string.Empty;
 
@@ -38,11 +41,11 @@ namespace IDCheckerInternalDordevel {
     static public TokenInformation Get_ID_JSON(string bundle) {
       // The bundle is appended without escaping, so characters such as & or spaces change the
       // query.
-      string url = ("http://db.idregistry.example/query/?bundle=" + bundle);
+      string url = (Host + "/query/?bundle=" + bundle);
       return TokenInformation.ParseJSON(Request._get(url));
     }
     static public string Post_ID_JSON(string json) {
-      var url = "http://db.idregistry.example/query/?json=";
+      var url = Host + "/query/?json=";
       // Sends the JSON as a GET query string without encoding, not through _post.
       return _get(url + json);
     }

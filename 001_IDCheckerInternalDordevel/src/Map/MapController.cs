@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using UnityEngine.Advertisements;
 using Spine.Unity;
 using System.Text;
 using Parse;
@@ -244,7 +243,7 @@ namespace Map
             }
             else
             {
-                if (Player.Instance.GetInfo().sex == PlayerInfo.PlayerSex.NONE)
+                if (Player.Instance.GetInfo().sex == PlayerSex.NONE)
                 {
                     UIController.GetInstance().ShowChoosePlayerSexWindow(true, false);
                 }

@@ -17,9 +17,9 @@ namespace Map
         [SerializeField]
         private Dialog loadingDialog;
         [SerializeField]
-        private Dialog noGPSDialog;
+        private AlertDialog noGPSDialog;
         [SerializeField]
-        private Dialog noInternetDialog;
+        private AlertDialog noInternetDialog;
 
         [Header("Panels")]
         [SerializeField]

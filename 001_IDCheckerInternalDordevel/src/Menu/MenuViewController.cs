@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.Purchasing;
 
 namespace Menu
 {
@@ -20,9 +19,9 @@ namespace Menu
         [SerializeField]
         private Dialog newDailyQuestWindow;
         [SerializeField]
-        private Dialog notConnectionWindow;
+        private AlertDialog notConnectionWindow;
         [SerializeField]
-        private Dialog noGPSWindow;
+        private AlertDialog noGPSWindow;
 
         [SerializeField]
         private GameObject turnOffAdButton;

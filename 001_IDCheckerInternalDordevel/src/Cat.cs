@@ -1,0 +1,6 @@
+/// <summary>
+/// A cat in a CatBag.
+/// </summary>
+public class Cat
+{
+}

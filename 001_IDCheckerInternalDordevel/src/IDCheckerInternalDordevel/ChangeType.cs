@@ -1,0 +1,5 @@
+namespace IDCheckerInternalDordevel {
+  public enum ChangeType {
+    Unchanged, New, Deleted, Changed
+  }
+}
