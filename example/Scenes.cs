@@ -11,6 +11,10 @@ public static class Scenes
     public static void Register()
     {
         Host.RegisterScene("preloading", Preloading);
+        MapScene.Register();
+        BattleScene.Register();
+        Host.RegisterScene("Menu", MenuScene.Build);
+        Host.RegisterScene("Match3Scene", () => { }); // the match-3 game: no script of this project
     }
 
     // Sets a serialized field as the scene file would.

@@ -32,9 +32,11 @@ public class AIPlayer : BasePlayer {
 		int _lowPowerBorder = k - Mathf.RoundToInt(k*0.3f);
 		int _highPowerBoreder = k + Mathf.RoundToInt(k*0.1f);
 		List<CatInfo> tmp = StaticData.CatParams.Where(x => x.strength >= _lowPowerBorder && x.strength <= _highPowerBoreder).ToList();
+		// With fewer than three cats in the band, the three nearest to k are taken instead.
+		if (tmp.Count < 3)
+			tmp = StaticData.CatParams.OrderBy(x => Mathf.Abs(x.strength - k)).Take(3).ToList();
 		
-		// Each pick is removed from tmp, so the three cats differ; this needs at least three cats
-		// in the band.
+		// Each pick is removed from tmp, so the three cats differ.
 		for (int i = 0; i < 3; i++) {
 			CatInfo cat = tmp[Random.Range(0, tmp.Count)];
 			tmp.Remove(cat);

@@ -81,8 +81,6 @@ public class BattlePlayerInfoView : MonoBehaviour
         }
         playerNameLabel.text = string.Empty;
         playerTeamStrengthLabel.text = string.Empty;
-        // Unlike the null branch of UpdateInfo, the default icon here is looked up by the enum's
-        // name in UIImages.
-        playerIconImage.sprite = StaticData.UIImages[PlayerSex.NONE.ToString()];
+        playerIconImage.sprite = StaticData.PlayerIconImages[PlayerSex.NONE];
     }
 }

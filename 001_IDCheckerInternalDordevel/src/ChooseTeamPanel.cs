@@ -206,6 +206,7 @@ public class ChooseTeamPanel : MonoBehaviour {
       Player.Instance.GetInfo ().pvpTeam.Add (cat);
     }
 
+    BattleController.GetInstance ().SendMessage ("OnPlayerTeamChanged");
     BattleViewController.GetInstance ().ShowBattlePanel ();
   }
 

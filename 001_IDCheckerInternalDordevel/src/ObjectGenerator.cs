@@ -63,6 +63,8 @@ public class ObjectGenerator : MonoBehaviour
         {
             mSpawned.Add(Spawn(item, tileTms, tilePos).gameObject);
         }
+        Debug.Log("Tile " + tileTms + ", player at " + World.GetInstance().GetPlayer().GetTransform().position + ": "
+            + string.Join(", ", mSpawned.Select(x => x.GetComponent<SpawnedItem>().itemType + " at " + x.transform.position)));
     }
 
     /// <summary>

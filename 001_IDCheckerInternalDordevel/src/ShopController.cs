@@ -14,6 +14,8 @@ public class ShopController : MonoBehaviour
     private void Awake() {
         if (_instance == null) {
             _instance = this;
+            Purchaser.GetInsance().OnPurchaseSucceeded = HandleSuccessPurchase;
+            Purchaser.GetInsance().OnPurchaseFailed = HandleFailedPurchase;
         }
         else {
             Destroy(gameObject);
@@ -44,6 +46,7 @@ public class ShopController : MonoBehaviour
             Purchaser.GetInsance().BuyProductID(id);
         }
         else if (info.costType == CostType.ACTION) {
+            info.GetReward();
         }
     }
 
@@ -83,7 +86,9 @@ public class ShopController : MonoBehaviour
         // reward.
         StaticData.isAdvWindowShowed = true;
         StaticData.SaveData();
-        UIController.GetInstance().UpdatePlayerInfo();
+        if (UIController.GetInstance() != null) {
+            UIController.GetInstance().UpdatePlayerInfo();
+        }
         FreeCoinsController.GetInstance().State = GameState.PLAYER_MENU;
         FreeCoinsController.GetInstance().StartTimer();
     }

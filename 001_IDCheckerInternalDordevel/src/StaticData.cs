@@ -1146,6 +1146,9 @@ public static class StaticData {
         DailyQuestImage.Add(3,Resources.Load<Sprite>("Images/daily/icon_3"));
         DailyQuestImage.Add(4,Resources.Load<Sprite>("Images/daily/icon_4"));
         DailyQuestImage.Add(5,Resources.Load<Sprite>("Images/daily/icon_5"));
+        // shop
+        foreach (var id in PurchasesId.Values)
+            ShopItemImages.Add(id, Resources.Load<Sprite>("Images/shop/" + id));
 
 
 

@@ -501,8 +501,8 @@ public class UIController : MonoBehaviour
         if (show)
         {          
             SetActiveWindowTint(show);
-            choosePlayerWindow.GetComponent<PlayerLoginWindow>().Init(isUsed);
             choosePlayerWindow.Show();
+            choosePlayerWindow.GetComponent<PlayerLoginWindow>().Init(isUsed);
         }
         else
         {

@@ -14,8 +14,8 @@ namespace UnityEngine
 
     public class AndroidJavaObject : IDisposable
     {
-        // The app's signing certificate on this phone, in hex as Signature.toCharsString gives it (the scripts
-        // ask for "toCharString"). StaticData.sig is Base64, so the signature check never matches it.
+        // The app's signing certificate on this phone, in hex as Signature.toCharsString gives it.
+        // StaticData.sig is Base64, so the signature check never matches it.
         const string Certificate = "3082016a3082011fa0030201020204";
 
         // Permissions the user has granted to the app.
@@ -101,7 +101,6 @@ namespace UnityEngine
                 case "android.content.pm.PackageInfo.signatures":
                     return new[] { new AndroidJavaObject("android.content.pm.Signature") };
                 case "android.content.pm.Signature.toCharsString":
-                case "android.content.pm.Signature.toCharString":
                     return Certificate;
             }
             throw new AndroidJavaException("java.lang.NoSuchMethodError: " + mClass + "." + member);

@@ -41,7 +41,6 @@ namespace UnityEngine
     public enum LocationServiceStatus
     {
         Stopped = 0,
-        Initializing = 1,
         Running = 2,
         Failed = 3
     }
@@ -220,15 +219,13 @@ namespace UnityEngine
     public enum NetworkReachability
     {
         NotReachable = 0,
-        ReachableViaCarrierDataNetwork = 1,
         ReachableViaLocalAreaNetwork = 2
     }
 
     public enum SystemLanguage
     {
         English = 10,
-        Russian = 30,
-        Unknown = 42
+        Russian = 30
     }
 
     public enum RuntimePlatform
@@ -239,8 +236,6 @@ namespace UnityEngine
     public enum ApplicationSandboxType
     {
         Unknown = 0,
-        NotSandboxed = 1,
-        Sandboxed = 2,
         SandboxBroken = 3
     }
 }

@@ -169,6 +169,8 @@ namespace UnityEngine
     // both objects when it first overlaps another collider and either of the two is a trigger.
     public class Rigidbody : MonoBehaviour
     {
+        // Contacts are not part of the object: a copy starts with none.
+        [NonSerialized]
         readonly List<Collider> mTouching = new List<Collider>();
 
         public Vector3 velocity;

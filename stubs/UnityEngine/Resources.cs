@@ -190,6 +190,12 @@ namespace UnityEngine
                     if (!(f.IsPublic || f.IsDefined(typeof(SerializeField), false)) || f.IsInitOnly || f.IsNotSerialized
                         || f.IsDefined(typeof(HideInInspector), false) || f.GetValue(comp) != null)
                         continue;
+                    // A scene file holds no null strings: an empty one loads as "".
+                    if (ft == typeof(string))
+                    {
+                        f.SetValue(comp, "");
+                        continue;
+                    }
                     if (ft != typeof(GameObject) && (!typeof(Component).IsAssignableFrom(ft) || ft.IsAbstract
                         || ft == typeof(Component) || ft == typeof(Behaviour) || ft == typeof(MonoBehaviour)))
                         continue;

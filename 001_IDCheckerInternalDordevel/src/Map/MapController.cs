@@ -95,7 +95,7 @@ namespace Map
             String uniqueID = Application.systemLanguage +
                               "-" + Application.platform +
                               "-" + string.Format("{0:X}", Convert.ToInt32(timestamp)) +
-                              "-" + string.Format("{0:X}", Convert.ToInt32(Time.time * 1000000)) +
+                              "-" + string.Format("{0:X}", Convert.ToInt64(Time.time * 1000000)) +
                               "-" + string.Format("{0:X}", random.Next(1000000000));
             Debug.Log("Generated Unique ID: " + uniqueID);
             if (PlayerPrefs.HasKey(key))

@@ -201,6 +201,7 @@ namespace Map
             {
                 Debug.Log("doesn't named");
                 Analytics.LogEvent(_define.nameAlreaddyUsedPers, null);
+                UIController.GetInstance().ShowChoosePlayerSexWindow(true, true);
             }
         }
 

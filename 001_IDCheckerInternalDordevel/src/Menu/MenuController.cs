@@ -200,7 +200,7 @@ namespace Menu
             AndroidJavaObject[] signature = pkInfo.Get<AndroidJavaObject[]>("signatures");
 
             // Compares only the first signature with the stored value. Any mismatch quits the app.
-            if (signature[0].Call<String>("toCharString") != StaticData.sig)
+            if (signature[0].Call<String>("toCharsString") != StaticData.sig)
                 Application.Quit();
         }
 

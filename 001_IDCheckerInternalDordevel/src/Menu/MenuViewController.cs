@@ -91,6 +91,7 @@ namespace Menu
 
         public void OnWatchVideoButtonClick()
         {
+            Dordevel.Dordevel.getInstance().ShowVideo(AdType.REWARDED, SuccessFreeCoinsClick, null, null);
         }
 
         public void OnCloseAppButtonClick()
