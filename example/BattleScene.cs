@@ -64,10 +64,13 @@ public static class BattleScene
         Scenes.Set(fitter, "container", content.transform);
         Scenes.Set(view.teamChoosePanel, "playerCatsContent", content.AddComponent<GridLayoutGroup>());
 
+        // The result dialogs are hidden until shown.
         var win = Ui(view.gameObject, "winDialog");
         win.SetActive(false);
         win.AddComponent<PlayerWonWindow>();
         view.winDialog = win.AddComponent<Dialog>();
+        view.loseDialog = Ui(view.gameObject, "loseDialog").AddComponent<Dialog>();
+        view.loseDialog.gameObject.SetActive(false);
     }
 
     // One side's panel with its three team slots.

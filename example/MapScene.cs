@@ -63,9 +63,12 @@ public static class MapScene
         return item;
     }
 
+    // A ball rests (kinematic) until it is thrown.
     static GameObject Ball(string name)
     {
-        return new GameObject(name, typeof(Rigidbody), typeof(SphereCollider), typeof(Animator), typeof(FakeShadow), typeof(AnimatedBall));
+        var ball = new GameObject(name, typeof(Rigidbody), typeof(SphereCollider), typeof(Animator), typeof(FakeShadow), typeof(AnimatedBall));
+        ball.GetComponent<Rigidbody>().isKinematic = true;
+        return ball;
     }
 
     // A UI object (RectTransform) with the given components.
@@ -206,17 +209,21 @@ public static class MapScene
         minigames.match3 = GameButton(panels[3], "match3");
         minigames.wheelfortune = GameButton(panels[3], "wheelfortune");
 
+        // A tap on an achievement shows it in the detail window.
+        var achieveDetail = Hidden(panels[6], "achieveDetailWindow").AddComponent<AchieveDetailWindow>();
         var achievements = new AchievementElement[StaticData.AchieveStore.Count];
         for (int i = 0; i < achievements.Length; i++)
         {
-            achievements[i] = Ui(panels[6], "achievement" + i).AddComponent<AchievementElement>();
-            achievements[i].id = StaticData.AchieveStore[i].id;
+            achievements[i] = Ui(panels[6], "achievement" + i, typeof(Button)).AddComponent<AchievementElement>();
+            int id = achievements[i].id = StaticData.AchieveStore[i].id;
+            achievements[i].GetComponent<Button>().onClick.AddListener(() => { achieveDetail.Show(id); achieveDetail.gameObject.SetActive(true); });
         }
         Set(panels[6].GetComponent<AchivePanel>(), "playerAchievs", achievements);
 
         var grid = Ui(panels[4], "playerCatsContent", typeof(GridLayoutGroup)).AddComponent<SizeFiitter>();
         Set(grid, "container", grid.transform);
         grid.itemsInRowCount = 3;
+        grid.cellSize = new Vector2(200f, 200f);
         Set(panels[4].GetComponent<CatCollectionPanel>(), "playerCatsContent", grid.GetComponent<GridLayoutGroup>());
 
         var questItems = new List<DailyQuestUIItem>();
@@ -235,13 +242,17 @@ public static class MapScene
             new[] { new Sprite { name = "gold_balls" }, new Sprite { name = "silver_balls" }, new Sprite { name = "tickets" }, new Sprite { name = "coins" } });
         Window(ui, canvas, "getAchieveWindow", typeof(TakeAchieveWindow));
         Window(ui, canvas, "getQuestWindow", typeof(TakeDailyQuestWindow));
-        Window(ui, canvas, "completeQuestWindow", typeof(CompleteDailyQuestWindow));
+        // The completed quest's button takes the reward and closes the window.
+        var completeQuest = Window(ui, canvas, "completeQuestWindow", typeof(CompleteDailyQuestWindow));
+        var takeReward = Ui(completeQuest, "takeRewardButton", typeof(Button)).GetComponent<Button>().onClick;
+        takeReward.AddListener(completeQuest.GetComponent<CompleteDailyQuestWindow>().TakeReward);
+        takeReward.AddListener(completeQuest.GetComponent<AlertDialog>().OnOkClick);
         Set(Window(ui, canvas, "catDetailWindow", typeof(CatDetailInfoWindow)).GetComponent<CatDetailInfoWindow>(), "levelTopSprites", StepSprites());
         Window(ui, canvas, "getPrizeWindow", typeof(PrizeDetailWindow));
         foreach (var name in new[] { "tutorialHintWindow", "alertWindow", "messageWindow", "notHaveMoneyWindow",
             "tutorialEndedWindow", "freeMoneyNotAvailableWindow", "lostCatWindow", "AddTimeWindow", "NotConnectionWindow" })
             Window(ui, canvas, name);
-        Hidden(canvas, "stockDialog", typeof(StockDialog)); // StockManager finds it under the canvas
+//STOCKTMP        Hidden(canvas, "stockDialog", typeof(StockDialog)); // StockManager finds it under the canvas
         var choosePlayer = Window(ui, canvas, "choosePlayerWindow", typeof(PlayerLoginWindow), typeof(ButtonHighlightGroup));
         var sexes = choosePlayer.GetComponent<ButtonHighlightGroup>();
         sexes.buttons = new[] { SexButton(choosePlayer, PlayerSex.MALE), SexButton(choosePlayer, PlayerSex.FEMALE) };
@@ -265,7 +276,9 @@ public static class MapScene
         // Each view's camera is the main camera while it shows.
         var gameCamera = Child(custom, "GameCamera").AddComponent<Camera>();
         gameCamera.tag = "MainCamera";
+        // The cat stands 10 units ahead of the ball.
         var customCanvas = Ui(custom, "Canvas");
+        customCanvas.transform.localPosition = new Vector3(0f, 0f, 10f);
         var simpleCat = Ui(customCanvas, "simpleCatchObject", typeof(Image), typeof(Animator)).AddComponent<AnimatedCat>();
         Set(catchController, "simpleCatchObject", simpleCat);
         Set(catchController, "catDetector", Detector(custom, "catDetector", simpleCat));
@@ -273,7 +286,9 @@ public static class MapScene
         throwController.CustomSceneGround = Ground(custom, "CustomSceneGround");
         throwController.ObjectSpawnPlace = Child(custom, "ObjectSpawnPlace").transform;
         throwController.mainCam = gameCamera.transform;
-        Set(throwController, "CustomSceneDetector", Ui(customCanvas, "ThrowDetector").AddComponent<ThrowDetector>());
+        Set(throwController, "CustomSceneDetector", Swipe(customCanvas));
+        throwController.MinForce = 5f;
+        throwController.MaxForce = 10f;
         var restingBall = Ball("Ball");
         restingBall.transform.SetParent(throwController.ObjectSpawnPlace, false);
         Set(throwController, "currBall", restingBall.GetComponent<AnimatedBall>());
@@ -285,19 +300,27 @@ public static class MapScene
         var vr = arCamera.AddComponent<VRController>();
         Set(vr, "VRObjectsTrans", new[] { arCamera.transform });
         var arCanvas = Ui(ar, "Canvas");
+        arCanvas.transform.localPosition = new Vector3(0f, 0f, 10f);
         var arCat = Ui(arCanvas, "catchObject", typeof(Image), typeof(Animator)).AddComponent<AnimatedCat>();
         Set(catchController, "catchObject", arCat);
         Set(catchController, "catchCircle", Ui(arCanvas, "catchCircle", typeof(Image)).AddComponent<AnimatedCircle>());
-        Set(catchController, "ARCatDetector", Detector(ar, "ARCatDetector", arCat));
+        Set(catchController, "ARCatDetector", Detector(arCat.gameObject, "ARCatDetector", arCat));
         throwController.ARSceneGround = Ground(ar, "ARSceneGround");
         throwController.ARObjectSpawnPlace = Child(ar, "ARObjectSpawnPlace").transform;
-        Set(throwController, "ARSceneDetector", Ui(arCanvas, "ThrowDetector").AddComponent<ThrowDetector>());
+        Set(throwController, "ARSceneDetector", Swipe(arCanvas));
         var rotator = ar.AddComponent<AnimateObjectRotator>();
         Set(rotator, "vrController", vr);
         Set(rotator, "target", arCat);
         Set(gameController, "vrController", vr);
         Set(gameController, "imageCamera", Child(arCamera, "CameraPlane").AddComponent<CameraPlane>());
         Set(gameController, "objectRoatator", rotator);
+
+        // The add-time window: OK plays the video for more time, cancel lets the cat go.
+        var addTime = canvas.transform.Find("AddTimeWindow").GetComponent<AlertDialog>();
+        Ui(addTime.gameObject, "addTimeButton", typeof(Button)).GetComponent<Button>().onClick.AddListener(gameView.ClickAddTimeButton);
+        var letGo = Ui(addTime.gameObject, "letGoButton", typeof(Button)).GetComponent<Button>().onClick;
+        letGo.AddListener(addTime.OnCancelClick);
+        letGo.AddListener(catchController.ReleaseObject);
 
         var scenes = new GameObject("CameraSceneController").AddComponent<CameraSceneController>();
         scenes.mapObjects = new List<GameObject> { mapController.gameObject, world.gameObject, generator.gameObject, player.gameObject, mapCamera.gameObject };
@@ -340,6 +363,14 @@ public static class MapScene
         go.AddComponent<BoxCollider>().isTrigger = true;
         var detector = go.AddComponent<Detector>();
         Set(detector, "cat", cat);
+        return detector;
+    }
+
+    // The swipe area: a swipe up of one inch throws the ball onto the cat.
+    static ThrowDetector Swipe(GameObject canvas)
+    {
+        var detector = Ui(canvas, "ThrowDetector").AddComponent<ThrowDetector>();
+        detector.throwRatio = 7f;
         return detector;
     }
 

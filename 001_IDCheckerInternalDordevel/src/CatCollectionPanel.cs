@@ -91,7 +91,7 @@ public class CatCollectionPanel : MonoBehaviour
 			element.transform.SetParent(playerCatsContent.transform);
 			// SetParent keeps world scale by default, so reset it to 1 under the grid.
 			element.transform.localScale = Vector3.one;
-			element.Init(currAvailableCats[i].id, UIController.GetInstance().ShowCatDetailWindow, CollectionType.SIMPLE);
+			element.Init(currAvailableCats[i].id, UIController.GetInstance().ShowCatDetailWindow, CollectionType.ATLAS);
 			
 			playerCats.Add(element);
 		}

@@ -27,6 +27,17 @@ public class DailyQuestManager : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// Loads the saved quests on the map's start, then checks every minute for the unlock and
+    /// the cooldown.
+    /// </summary>
+    private void Start()
+    {
+        LoadQuests();
+        InvokeRepeating("TryOpenDailyQuests", 0f, 60f);
+        InvokeRepeating("CheckDailyQuests", 0f, 60f);
+    }
+
     public static DailyQuestManager GetInstance()
     {
         return _instance;
@@ -59,8 +70,9 @@ public class DailyQuestManager : MonoBehaviour
             CheckExperienceDate();
 
             long currTime = ConnectionManager.GetTime();
-            // At most one new quest per call, even if several cooldowns have passed.
-            if (currTime - StaticData.lastDailyQuestTime >= _define.dailyQuestCdTime) //можно создавать новый квест
+            // At most one new quest per call, even if several cooldowns have passed, and none while
+            // maxDailyQuestCount quests are held.
+            if (currTime - StaticData.lastDailyQuestTime >= _define.dailyQuestCdTime && dailyQuest.Count < maxDailyQuestCount) //можно создавать новый квест
             {
                 CreateNewDailyQuest();
             }
@@ -141,11 +153,10 @@ public class DailyQuestManager : MonoBehaviour
     private DailyQuest CreateNewDailyQuest()
     {
         int id = UnityEngine.Random.Range(0, StaticData.QuestStore.Count);
-        // Rerolls only against the first quest's id; the result is clamped to the current quest
-        // count.
-        if (dailyQuest.Count != 0 && id == dailyQuest[0].id)
+        // Rerolls only against the first quest's id, to another quest of the store.
+        if (dailyQuest.Count != 0 && StaticData.QuestStore[id].id == dailyQuest[0].id)
         {
-            id = UnityEngine.Mathf.Clamp(id + UnityEngine.Random.Range(0, dailyQuest.Count), 0, dailyQuest.Count);
+            id = (id + UnityEngine.Random.Range(1, StaticData.QuestStore.Count)) % StaticData.QuestStore.Count;
         }
         DailyQuest temp = new SimpleDailyQuest(StaticData.QuestStore[id]);
         Analytics.LogEvent(_define.dailyQuestTaken, new System.Collections.Generic.Dictionary<string, object>() { { _define.dailyQuestId, temp.id}});

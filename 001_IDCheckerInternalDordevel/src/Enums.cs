@@ -124,7 +124,6 @@ public enum RewardType
 /// </summary>
 public enum CollectionType
 {
-	SIMPLE,
 	ATLAS,
 	BATTLE
 }

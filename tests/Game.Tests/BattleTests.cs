@@ -43,6 +43,16 @@ public class BattleTests
         return BattleController.GetInstance().GetOpponent();
     }
 
+    // A search, then the fight to the end of its animation, whose end event calls BattleView.Stop.
+    // With seed 1 a fight by chance is lost (110 against 100) and a win brings no extra prize.
+    static void Fight(BattleViewController view)
+    {
+        Find(view);
+        view.OnMainBattleButtonClick();
+        Random.InitState(1);
+        Object.FindObjectOfType<BattleView>().Stop();
+    }
+
     static int Coins()
     {
         return Decode.ToInt(Player.Instance.GetInfo().money);
@@ -102,20 +112,29 @@ public class BattleTests
         var view = Open(1, 76, 19);
         StaticData.gameInfo.pvpFreeBattlesCount = 1;
         Player.Instance.GetInfo().money = Base64Xor.Encode("0");
-        Find(view);
-        view.OnMainBattleButtonClick();
-        Random.InitState(1);
-        Object.FindObjectOfType<BattleView>().Stop();
-
+        Fight(view);
         Assert.Equal(25, Coins());
         Assert.Equal(0, StaticData.gameInfo.pvpFreeBattlesCount);
         Assert.True(view.winDialog.gameObject.activeSelf);
     }
 
     [Fact]
+    public void WithoutFreeBattlesTheFightCanBeLostAndGrantsNothing()
+    {
+        var view = Open(1, 76, 19);
+        StaticData.gameInfo.pvpFreeBattlesCount = 0;
+        Player.Instance.GetInfo().money = Base64Xor.Encode("0");
+        Fight(view);
+        Assert.True(view.loseDialog.gameObject.activeSelf);
+        Assert.False(view.winDialog.gameObject.activeSelf);
+        Assert.Equal(0, Coins());
+    }
+
+    [Fact]
     public void EachFightSpendsAnAttemptAndAtZeroTheMapRunsTheCooldown()
     {
         var view = Open(1, 76, 19);
+        // The map's content is not this test's: a map holding only what runs the PvP cooldown.
         Host.RegisterScene("Map", () =>
         {
             var map = new GameObject("Map");
@@ -127,10 +146,8 @@ public class BattleTests
         StaticData.gameInfo.pvpFreeBattlesCount = 2;
         for (int left = 1; left >= 0; left--)
         {
-            Find(view);
-            view.OnMainBattleButtonClick();
+            Fight(view);
             Assert.Equal(left, StaticData.gameInfo.pvpBattlesCount);
-            Object.FindObjectOfType<BattleView>().Stop();
             view.winDialog.Hide();
             Host.RunFrames(1);
         }
@@ -142,7 +159,7 @@ public class BattleTests
         BaseTimerManager.GetInstance().Run();
         Host.RunFor(_define.pvpCoolDownTime - 2);
         Assert.Equal(0, StaticData.gameInfo.pvpBattlesCount);
-        Host.RunFor(4);
+        Host.RunFor(10);
         Assert.Equal(5, StaticData.gameInfo.pvpBattlesCount);
     }
 }

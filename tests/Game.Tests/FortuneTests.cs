@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using Map;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 using Object = UnityEngine.Object;
@@ -84,7 +85,7 @@ public class FortuneTests
             StaticData.gameInfo.match3BattlesCount = 0;
             StaticData.isPvPTimerNeedActivate = StaticData.isMatch3TimerNeedActivate = true;
         });
-        Player.Instance.GetInfo().level = 12;
+        Player.Instance.GetInfo().level = 6;
         UIController.GetInstance().ShowMiniGamesPanel();
         Host.RunFor(2);
         var screen = Object.FindObjectOfType<MinigamesViewController>();
@@ -92,14 +93,17 @@ public class FortuneTests
         Assert.StartsWith("29:", screen.timem3.text);
         Assert.True(screen.cooldown.activeSelf && screen.cooldownm3.activeSelf);
         Assert.Equal(0, screen.match3PanelAttempts.GetComponentsInChildren<RectTransform>().Length - 1);
+        // at level 6 the wheel (level 7) is locked, match-3 (level 5) is not
+        Assert.True(screen.wheelfortune.transform.GetChild(1).gameObject.activeSelf);
+        Assert.False(screen.match3.transform.GetChild(2).gameObject.activeSelf);
 
         MapController.GetInstance().BackToMenu();
         Host.Quit();
         var prefs = Launch.Prefs(data);
-        foreach (string key in new[] { _define.pvpTimerInfo, _define.match3TimerInfo })
+        foreach (var (key, cooldown) in new[] { (_define.pvpTimerInfo, _define.pvpCoolDownTime), (_define.match3TimerInfo, _define.match3CoolDownTime) })
         {
             var saved = ((string)prefs["Strings"][key]).Split(';');
-            prefs["Strings"][key] = (long.Parse(saved[0]) - _define.match3CoolDownTime) + ";" + saved[1];
+            prefs["Strings"][key] = (long.Parse(saved[0]) - cooldown) + ";" + saved[1];
         }
         File.WriteAllText(Path.Combine(data, "PlayerPrefs.json"), prefs.ToString());
 
@@ -107,5 +111,66 @@ public class FortuneTests
         prefs = Launch.Prefs(data);
         Assert.Equal(5, (int)prefs["Ints"][_define.pvpCountKey]);
         Assert.Equal(5, (int)prefs["Ints"][_define.match3CountKey]);
+    }
+
+    [Fact]
+    public void ACooldownRunningOnTheMapRefillsTheAttemptsAtItsEnd()
+    {
+        MapPlay.StartMap(Launch.NewDataFolder(), () =>
+        {
+            StaticData.gameInfo.match3BattlesCount = 0;
+            StaticData.gameInfo.match3TimerInfo.currTimerTick = _define.match3CoolDownTime - 3;
+            StaticData.gameInfo.match3TimerInfo.lastTimeChecked = ConnectionManager.GetTime();
+        });
+        Assert.Equal(0, StaticData.gameInfo.match3BattlesCount);
+        Host.RunFor(5);
+        Assert.Equal(5, StaticData.gameInfo.match3BattlesCount);
+        Assert.Equal(0, StaticData.gameInfo.match3TimerInfo.lastTimeChecked);
+    }
+
+    [Fact]
+    public void TheMatch3ButtonOpensItsSceneOnlyWhileAttemptsRemain()
+    {
+        MapPlay.StartMap(Launch.NewDataFolder());
+        StaticData.gameInfo.match3BattlesCount = 0;
+        MapViewController.GetInstance().OnMatch3ButtonClick();
+        Host.RunFrames(1);
+        Assert.Equal("map", SceneManager.GetActiveScene().name);
+
+        StaticData.gameInfo.match3BattlesCount = 5;
+        MapViewController.GetInstance().OnMatch3ButtonClick();
+        Host.RunFrames(1);
+        Assert.Equal("Match3Scene", SceneManager.GetActiveScene().name);
+    }
+
+    [Fact]
+    public void WithinTheStocksSpanItsCatsAreOpenForTheMapAndACaughtOneClosesAgain()
+    {
+        MapPlay.StartMap(Launch.NewDataFolder());
+        long now = ConnectionManager.GetTime();
+        new HalloweenStock(1, now - 60, now + 60, true).BeginStock();
+        Assert.All(StaticData.CatParams.Where(x => x.id >= 65 && x.id <= 69), x => Assert.True(x.available));
+
+        ObjectGenerator.GetInstance().GenerateCatAtPos(Rarity.UNIQUE, new Vector2(40, 40));
+        int id = Object.FindObjectsOfType<Catchable>().First(x => x.transform.position == new Vector3(40, 0, 40)).GetItemInfo().itemId;
+        Assert.InRange(id, 65, 69);
+
+        StaticData.gameInfo.currentCatId = id;
+        CameraSceneController.GetInstance().State = GameState.GAME_VIEW;
+        Host.RunFrames(1);
+        ObjectCatchController.GetInstance().OnObjectCatched();
+        Assert.False(StaticData.CatParams.First(x => x.id == id).available);
+        // and stays closed when the stock begins again at the next start
+        new HalloweenStock(1, now - 60, now + 60, true).BeginStock();
+        Assert.Equal(4, StaticData.CatParams.Count(x => x.id >= 65 && x.id <= 69 && x.available));
+        Assert.False(StaticData.CatParams.First(x => x.id == id).available);
+
+        // StaticData lives on in this process: the other tests get the cats closed again
+        for (int i = 64; i < 69; i++)
+        {
+            var cat = StaticData.CatParams[i];
+            cat.available = false;
+            StaticData.CatParams[i] = cat;
+        }
     }
 }

@@ -56,6 +56,7 @@ namespace Game
 
             ThrowController.GetInstance().OnThrowed += () =>
 		                                               {
+		                                                   DailyQuestManager.GetInstance().ReceiveMsg(PlayerAction.CATCH_ATTEMPT); AchievmentManager.GetInstance().ReceiveMsg(PlayerAction.CATCH_ATTEMPT);
 		                                                   // Tutorial throws cost nothing and leave the
 		                                                   // ball-type buttons visible.
 		                                                   if (!StaticData.tutorial)
@@ -181,6 +182,7 @@ namespace Game
         {
             ThrowController.GetInstance().Run();
             ObjectCatchController.GetInstance().RunFromPause();
+            BallSwitchController.GetInstance().Run();
             GameViewController.GetInstance().SetActiveAddBallButton(false);
             GameViewController.GetInstance().UpdatePlayerBalls();
         }
@@ -224,6 +226,7 @@ namespace Game
                     // sitting at index n - 1.
                     StaticData.CatParams[catId - 1] = cat;
                 }
+                DailyQuestManager.GetInstance().ReceiveMsg(PlayerAction.CATCH_CAT); AchievmentManager.GetInstance().ReceiveMsg(PlayerAction.CATCH_CAT);
                 
                 SendCatchAnality();
 			}
@@ -291,6 +294,7 @@ namespace Game
                 count = Mathf.Clamp(count, 0, count);
 
                 Player.Instance.GetInfo().playerBalls[StaticData.gameInfo.currentBall] = Base64Xor.Encode(count.ToString());
+                DailyQuestManager.GetInstance().ReceiveMsg(PlayerAction.SPEND_BALL); AchievmentManager.GetInstance().ReceiveMsg(PlayerAction.SPEND_BALL);
                 GameViewController.GetInstance().UpdatePlayerBalls();
 
                 if (IsBallEmpty())

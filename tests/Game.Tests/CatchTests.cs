@@ -1,0 +1,135 @@
+using System;
+using System.Linq;
+using Game;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+using Object = UnityEngine.Object;
+
+// The catch: a tap on a cat on the map, then throws in the game view.
+public class CatchTests
+{
+    static int Count(string encoded)
+    {
+        return Convert.ToInt32(Base64Xor.Decode(encoded));
+    }
+
+    // The map with this many wool balls (and no others), then a tap on a cat in reach.
+    static CatInfo TapACat(int wool, Action arrange = null)
+    {
+        var player = MapPlay.StartMap(Launch.NewDataFolder());
+        Player.Instance.GetInfo().playerBalls[BallType.WOOL] = Base64Xor.Encode(wool.ToString());
+        Player.Instance.GetInfo().playerBalls[BallType.SILVER] = Base64Xor.Encode("0");
+        Player.Instance.GetInfo().playerBalls[BallType.GOLD] = Base64Xor.Encode("0");
+        StaticData.gameInfo.currentBall = BallType.WOOL;
+        if (arrange != null)
+            arrange();
+        // a common cat in reach where no other item is, so the tap finds only it
+        var items = Object.FindObjectsOfType<Catchable>();
+        var at = player.transform.position;
+        var spot = Enumerable.Range(0, 49).Select(i => at + new Vector3(i % 7 * 20 - 60, 0, i / 7 * 20 - 60))
+            .First(s => items.All(o => Vector3.Distance(o.transform.position, s) > 15));
+        ObjectGenerator.GetInstance().GenerateCatAtPos(Rarity.COMMON, new Vector2(spot.x, spot.z));
+        Host.RunFrames(1);
+        MapPlay.Tap(Object.FindObjectsOfType<Catchable>().First(c => Vector3.Distance(c.transform.position, spot) < 1));
+        Assert.Equal(GameState.GAME_VIEW, CameraSceneController.GetInstance().State);
+        return StaticData.CatParams.First(x => x.id == StaticData.gameInfo.currentCatId);
+    }
+
+    // A swipe up of one inch on the shown view's swipe area: the ball flies onto the cat.
+    static void Throw()
+    {
+        var swipe = Object.FindObjectOfType<ThrowDetector>();
+        Input.PressPointer(new Vector2(540, 600), swipe.gameObject);
+        Input.ReleasePointer(new Vector2(540, 1080));
+        Host.RunFor(2);
+    }
+
+    static bool Shown(string name)
+    {
+        return GameObject.Find(name) != null;
+    }
+
+    static void Click(string button)
+    {
+        GameObject.Find(button).GetComponent<Button>().onClick.Invoke();
+    }
+
+    [Fact]
+    public void AWoolBallThatReachesTheCatCatchesItOnTheWinningRollAndTheCatchIsSaved()
+    {
+        int coins = 0;
+        var cat = TapACat(10, () =>
+        {
+            Player.Instance.GetInfo().level = 1;
+            StaticData.gameInfo.currentXp = 60;
+            coins = Count(Player.Instance.GetInfo().money);
+        });
+        int owned = Player.Instance.GetInfo().playerCatsList.ContainsKey(cat.id) ? Player.Instance.GetInfo().playerCatsList[cat.id] : 0;
+
+        // the roll fails (below 0.5): the cat laughs and the round goes on
+        UnityEngine.Random.InitState(1);
+        Throw();
+        Assert.True(GameController.GetInstance().CheckState());
+        Assert.Equal(9, Count(Player.Instance.GetInfo().playerBalls[BallType.WOOL]));
+
+        UnityEngine.Random.InitState(2);
+        Throw();
+        Host.RunFor(3);
+
+        Assert.False(GameController.GetInstance().CheckState());
+        Assert.True(Shown("catchedCatWindow"));
+        Assert.Equal(owned + 1, Player.Instance.GetInfo().playerCatsList[cat.id]);
+        // 60 + the cat's XP passes 65 at level 1: level 2, the rest carried, 2 x 10 coins
+        Assert.Equal(2, PlayerPrefs.GetInt(_define.levelKey));
+        Assert.Equal(60 + cat.xp - 65, PlayerPrefs.GetInt(_define.xpKey));
+        Assert.Equal(coins + 20, PlayerPrefs.GetInt(_define.moneyKey));
+        Assert.Equal(8, PlayerPrefs.GetInt(_define.woolBallKey));
+        Assert.Equal(8, Count(Player.Instance.GetInfo().playerBalls[BallType.WOOL]));
+    }
+
+    [Fact]
+    public void ARoundThatTimesOutOffersMoreTimeThenTheCatEscapes()
+    {
+        StaticData.AR_Enabled = false;
+        var cat = TapACat(10);
+        Assert.True(Shown("CustomGameScene"));
+        Assert.False(Shown("ARGameScene"));
+
+        Host.RunFor(cat.catchTime);
+        Assert.True(Shown("AddTimeWindow"));
+        Assert.True(GameController.GetInstance().CheckState());
+
+        // a video gives the first retry time
+        Click("AddTimeWindow/addTimeButton");
+        Assert.False(Shown("AddTimeWindow"));
+        Host.RunFor(_define.firstRetryTime - 2);
+        Assert.False(Shown("AddTimeWindow"));
+        Host.RunFor(2);
+        Assert.True(Shown("AddTimeWindow"));
+
+        Click("AddTimeWindow/letGoButton");
+        Assert.False(GameController.GetInstance().CheckState());
+        Assert.True(Shown("lostCatWindow"));
+        Assert.False(Shown("catchedCatWindow"));
+    }
+
+    [Fact]
+    public void WithNoBallsTheRoundWaitsForAVideoThatGivesFiveWoolBallsAndGoesOn()
+    {
+        TapACat(0);
+        Assert.True(Shown("GameViewController/addBallsButton"));
+        float time = StaticData.gameInfo.time;
+        Host.RunFor(3);
+        Assert.Equal(time, StaticData.gameInfo.time);
+
+        GameViewController.GetInstance().ClickAddBallButton();
+
+        Assert.Equal(5, Count(Player.Instance.GetInfo().playerBalls[BallType.WOOL]));
+        Assert.False(Shown("GameViewController/addBallsButton"));
+        Assert.True(Shown("BallSwitchController/buttons"));
+        Throw();
+        Assert.Equal(4, Count(Player.Instance.GetInfo().playerBalls[BallType.WOOL]));
+        Assert.True(StaticData.gameInfo.time < time);
+    }
+}
