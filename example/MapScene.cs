@@ -252,7 +252,7 @@ public static class MapScene
         foreach (var name in new[] { "tutorialHintWindow", "alertWindow", "messageWindow", "notHaveMoneyWindow",
             "tutorialEndedWindow", "freeMoneyNotAvailableWindow", "lostCatWindow", "AddTimeWindow", "NotConnectionWindow" })
             Window(ui, canvas, name);
-//STOCKTMP        Hidden(canvas, "stockDialog", typeof(StockDialog)); // StockManager finds it under the canvas
+        Hidden(canvas, "stockDialog", typeof(StockDialog)); // StockManager finds it under the canvas
         var choosePlayer = Window(ui, canvas, "choosePlayerWindow", typeof(PlayerLoginWindow), typeof(ButtonHighlightGroup));
         var sexes = choosePlayer.GetComponent<ButtonHighlightGroup>();
         sexes.buttons = new[] { SexButton(choosePlayer, PlayerSex.MALE), SexButton(choosePlayer, PlayerSex.FEMALE) };
@@ -298,6 +298,7 @@ public static class MapScene
         arCamera.AddComponent<Camera>();
         arCamera.tag = "MainCamera";
         var vr = arCamera.AddComponent<VRController>();
+        vr.sensitivity = 50f;
         Set(vr, "VRObjectsTrans", new[] { arCamera.transform });
         var arCanvas = Ui(ar, "Canvas");
         arCanvas.transform.localPosition = new Vector3(0f, 0f, 10f);

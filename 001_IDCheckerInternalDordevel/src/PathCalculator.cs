@@ -62,6 +62,7 @@ public class PathCalculator
             if (distance >= 1)
             {
                 AchievmentManager.GetInstance().ReceiveMsg(PlayerAction.PASS_DIST);
+                DailyQuestManager.GetInstance().ReceiveMsg(PlayerAction.PASS_DIST);
                 distance = 0;
             }
 

@@ -70,6 +70,7 @@ public class CatchTests
         // the roll fails (below 0.5): the cat laughs and the round goes on
         UnityEngine.Random.InitState(1);
         Throw();
+        Assert.True(Shown("catchObject/verbalText"));
         Assert.True(GameController.GetInstance().CheckState());
         Assert.Equal(9, Count(Player.Instance.GetInfo().playerBalls[BallType.WOOL]));
 

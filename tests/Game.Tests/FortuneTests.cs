@@ -105,6 +105,8 @@ public class FortuneTests
             var saved = ((string)prefs["Strings"][key]).Split(';');
             prefs["Strings"][key] = (long.Parse(saved[0]) - cooldown) + ";" + saved[1];
         }
+        // StaticData.Init runs once a process: a start earlier in it may have marked the first run elsewhere
+        prefs["Ints"][_define.firstRunKey] = 0;
         File.WriteAllText(Path.Combine(data, "PlayerPrefs.json"), prefs.ToString());
 
         Launch.Example(data, 20);

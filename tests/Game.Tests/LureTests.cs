@@ -86,7 +86,7 @@ public class LureTests
         StaticData.gameInfo.lureTimerInfo = new TimerInfo();
 
         MoveBack(data, _define.lureLifeTime / 2);
-        string output = Launch.Example(data, 10); File.WriteAllText("/tmp/lure/out.txt", output);
+        string output = Launch.Example(data, 10);
         int elapsed = int.Parse(output.Split('\n').First(x => x.StartsWith("luretimeleft is ")).Substring(16));
         Assert.InRange(elapsed, _define.lureLifeTime / 2, _define.lureLifeTime * 3 / 4);
         Assert.Equal(1, (int)Launch.Prefs(data)["Ints"][_define.lureCountKey]);

@@ -15,6 +15,8 @@ public static class MapPlay
     public static AnimatedPlayer StartMap(string data, Action arrange = null)
     {
         Program.Start(data);
+        // StaticData.Init ran earlier in this process: record this folder's launch as it would.
+        PlayerPrefs.SetInt(_define.firstRunKey, 0);
         StaticData.tutorial = false;
         Device.gpsPresent = Device.gpsEnabled = true;
         if (arrange != null)
