@@ -111,6 +111,7 @@ public static class MapScene
         mapCamera.transform.rotation = Quaternion.Euler(90f, 0f, 0f);
         var tracker = mapCamera.gameObject.AddComponent<TrackerCamera>();
         tracker.offset = new Vector3(0f, 250f, 0f);
+        mapCamera.transform.position = tracker.offset; // over the player, as in the scene file
         var click = mapCamera.gameObject.AddComponent<ClickController>();
         Set(click, "mapCamera", mapCamera);
 
@@ -131,6 +132,13 @@ public static class MapScene
         tutorial.player = player;
         tutorial.mapCamera = mapCamera;
         tutorial.clickController = click;
+        // The tutorial map's hints (child 0's child 0 holds them) and the fifth NPC dialog's pointer
+        // (child 2's child 0), which ShowCollectionTab hides and moves.
+        tutorial.tutorialmapgo = new GameObject("tutorialMap");
+        Child(Child(tutorial.tutorialmapgo, "map"), "hints");
+        tutorial.fivenpcdialog = Hidden(null, "fivenpcdialog");
+        Ui(Ui(tutorial.fivenpcdialog, "npc"), "text");
+        Ui(Ui(tutorial.fivenpcdialog, "pointer"), "hand");
 
         // The UI canvas.
         var canvas = Ui(null, "UIController", typeof(Image));
@@ -304,6 +312,7 @@ public static class MapScene
         arCanvas.transform.localPosition = new Vector3(0f, 0f, 10f);
         var arCat = Ui(arCanvas, "catchObject", typeof(Image), typeof(Animator)).AddComponent<AnimatedCat>();
         Set(catchController, "catchObject", arCat);
+        catchController.tutorialPosition = new Vector2(0f, 9.7f); // where a tutorial throw (force 40..50) passes 10 ahead
         Set(catchController, "catchCircle", Ui(arCanvas, "catchCircle", typeof(Image)).AddComponent<AnimatedCircle>());
         Set(catchController, "ARCatDetector", Detector(arCat.gameObject, "ARCatDetector", arCat));
         throwController.ARSceneGround = Ground(ar, "ARSceneGround");

@@ -142,6 +142,7 @@ public class BattleTests
             map.AddComponent<PvPTimer>();
             map.AddComponent<CounterButton>();
         });
+        StaticData.gameInfo.pvpTimerInfo = new TimerInfo();
         StaticData.gameInfo.pvpBattlesCount = 2;
         StaticData.gameInfo.pvpFreeBattlesCount = 2;
         for (int left = 1; left >= 0; left--)

@@ -74,7 +74,7 @@ public class FortuneTests
         Assert.InRange(Counts()[3], 1, 3);
     }
 
-    // The battles and the match-3 game spend the attempts and ask for the cooldown as they do.
+    // as the battles and the match-3 game leave them when the attempts are spent
     [Fact]
     public void TheMinigamesScreenShowsTheCooldownsAndOneThatRanOutWhileClosedRefillsOnTheNextLaunch()
     {
@@ -99,13 +99,16 @@ public class FortuneTests
 
         MapController.GetInstance().BackToMenu();
         Host.Quit();
+        // this process is done with its cooldowns
+        StaticData.gameInfo.pvpTimerInfo = new TimerInfo();
+        StaticData.gameInfo.match3TimerInfo = new TimerInfo();
         var prefs = Launch.Prefs(data);
         foreach (var (key, cooldown) in new[] { (_define.pvpTimerInfo, _define.pvpCoolDownTime), (_define.match3TimerInfo, _define.match3CoolDownTime) })
         {
             var saved = ((string)prefs["Strings"][key]).Split(';');
             prefs["Strings"][key] = (long.Parse(saved[0]) - cooldown) + ";" + saved[1];
         }
-        // StaticData.Init runs once a process: a start earlier in it may have marked the first run elsewhere
+        // StaticData.Init runs once a process: mark the first run as done
         prefs["Ints"][_define.firstRunKey] = 0;
         File.WriteAllText(Path.Combine(data, "PlayerPrefs.json"), prefs.ToString());
 

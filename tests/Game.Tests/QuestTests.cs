@@ -21,9 +21,9 @@ public class QuestTests
         return new SimpleDailyQuest(StaticData.QuestStore.First(x => x.act == act));
     }
 
-    // The map at level 3 with the last quest given `ago` seconds back (0: none ever), holding `held`.
+    // The map at level 3 with the last quest given `ago` seconds back (0: none ever), none held then.
     // The quest and achievement files go to this data folder, as in a process of its own.
-    static List<DailyQuest> Map(string data, long ago, params DailyQuest[] held)
+    static List<DailyQuest> Map(string data, long ago)
     {
         foreach (var file in new[] { ("achievPath", "/achievs.wzd"), ("dailyQuestPath", "/daily_quests.wzd") })
             typeof(Serializator).GetField(file.Item1, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, data + file.Item2);
@@ -34,10 +34,7 @@ public class QuestTests
         });
         var quests = DailyQuestManager.GetInstance().GetQuests();
         if (ago != 0)
-        {
             quests.Clear();
-            quests.AddRange(held);
-        }
         return quests;
     }
 
@@ -115,7 +112,8 @@ public class QuestTests
     [Fact]
     public void ASpendBallQuestOfFiftyCompletesAfterFiftyThrowsAndGrantsThreeSilverBalls()
     {
-        var quests = Map(Launch.NewDataFolder(), 60, Quest(PlayerAction.SPEND_BALL));
+        var quests = Map(Launch.NewDataFolder(), 60);
+        quests.Add(Quest(PlayerAction.SPEND_BALL));
         GameView(BallType.WOOL, 60);
 
         for (int i = 0; i < 49; i++)
@@ -148,9 +146,7 @@ public class QuestTests
         Throw();
         Throw();
         Throw();
-        // the phone sends the game to the background, then it is closed (this folder's first launch
-        // was this process's start)
-        PlayerPrefs.SetInt(_define.firstRunKey, 0);
+        // the phone sends the game to the background, then it is closed
         Host.Pause(true);
         Host.Quit();
 
