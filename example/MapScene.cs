@@ -132,13 +132,6 @@ public static class MapScene
         tutorial.player = player;
         tutorial.mapCamera = mapCamera;
         tutorial.clickController = click;
-        // The tutorial map's hints (child 0's child 0 holds them) and the fifth NPC dialog's pointer
-        // (child 2's child 0), which ShowCollectionTab hides and moves.
-        tutorial.tutorialmapgo = new GameObject("tutorialMap");
-        Child(Child(tutorial.tutorialmapgo, "map"), "hints");
-        tutorial.fivenpcdialog = Hidden(null, "fivenpcdialog");
-        Ui(Ui(tutorial.fivenpcdialog, "npc"), "text");
-        Ui(Ui(tutorial.fivenpcdialog, "pointer"), "hand");
 
         // The UI canvas.
         var canvas = Ui(null, "UIController", typeof(Image));
@@ -158,6 +151,8 @@ public static class MapScene
         Set(mapView, "playerMenuView", playerMenuView);
         Set(mapView, "notifyText", Ui(canvas, "notifyText").AddComponent<FadeText>());
         tutorial.createLureButton = lureButton.gameObject;
+        lureButton.onClick.AddListener(mapView.OnCreateLureButtonClick);
+        lureButton.onClick.AddListener(tutorial.CheckState); // the tutorial's lure step
         tutorial.playerMenuButton = playerMenuButton;
 
         var headerBar = Ui(canvas, "headerBar").AddComponent<MainBar>();
@@ -176,6 +171,19 @@ public static class MapScene
         Set(ui, "footerBar", footer);
         Set(mapView, "footerBar", footer);
         tutorial.footerbar = footer;
+        // Tab 1 opens the collection (and, in the tutorial, its next hint).
+        var collectionTab = tabs.transform.GetChild(1).GetComponent<Button>().onClick;
+        collectionTab.AddListener(ui.ShowCollectionPanel);
+        collectionTab.AddListener(() => footer.GetComponent<FooterBar>().SwitchButtonState(1));
+        collectionTab.AddListener(tutorial.ShowCollection);
+        // The tutorial map's hints (under child 0's child 0) and the fifth NPC dialog's pointer
+        // (child 2's child 0), which ShowCollectionTab hides and moves.
+        tutorial.tutorialmapgo = Ui(canvas, "tutorialMap");
+        Ui(Ui(tutorial.tutorialmapgo, "map"), "hints");
+        tutorial.fivenpcdialog = Hidden(canvas, "fivenpcdialog");
+        Ui(tutorial.fivenpcdialog, "npc");
+        Ui(tutorial.fivenpcdialog, "text");
+        Ui(Ui(tutorial.fivenpcdialog, "pointer"), "hand");
 
         var freeCoins = Ui(canvas, "FreeCoinsPlayerUI").AddComponent<FreeCoinsPlayerUI>();
         Set(freeCoins, "freeMoneyButton", Ui(freeCoins.gameObject, "freeMoneyButton").AddComponent<FreeMoneyButton>());
@@ -324,6 +332,12 @@ public static class MapScene
         Set(gameController, "vrController", vr);
         Set(gameController, "imageCamera", Child(arCamera, "CameraPlane").AddComponent<CameraPlane>());
         Set(gameController, "objectRoatator", rotator);
+
+        // The caught window's button closes it and goes back to the map.
+        var caught = canvas.transform.Find("catchedCatWindow").GetComponent<AlertDialog>();
+        var backToMap = Ui(caught.gameObject, "okButton", typeof(Button)).GetComponent<Button>().onClick;
+        backToMap.AddListener(caught.OnOkClick);
+        backToMap.AddListener(gameView.OnGameBackButtonClick);
 
         // The add-time window: OK plays the video for more time, cancel lets the cat go.
         var addTime = canvas.transform.Find("AddTimeWindow").GetComponent<AlertDialog>();

@@ -601,6 +601,7 @@ public class TutorialManager : MonoBehaviour
 		
 		Dordevel.Dordevel.getInstance().Init(true, true);
 		StaticData.isBannerRequested = true;
+		if (OnEnded != null) OnEnded();
 		SceneManager.LoadScene("preloading");
 	}
 	

@@ -1,100 +1,97 @@
 using System;
 using System.Linq;
-using Game;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 using Object = UnityEngine.Object;
 
+// The tutorial of a new player's first run, tapped through as a player would.
 public class TutorialTests
 {
-    static T Field<T>(object o, string name)
+    // A tap on a button once it is on screen.
+    static void Tap(string button)
     {
-        return (T)o.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).GetValue(o);
+        Host.RunFrames(1);
+        GameObject.Find(button).GetComponent<Button>().onClick.Invoke();
     }
-    static void Step(string s)
+
+    static int Count(string encoded)
     {
-        var tm = TutorialManager.GetInstance();
-        Console.WriteLine("=== " + s + " step=" + (tm == null ? "-" : Field<object>(tm, "currStep").ToString()) + " scene=" + SceneManager.GetActiveScene().name + " state=" + (CameraSceneController.GetInstance() == null ? "-" : CameraSceneController.GetInstance().State.ToString()));
+        return Convert.ToInt32(Base64Xor.Decode(encoded));
+    }
+
+    // A swipe on the game view's cat, then the caught window's button back to the map.
+    static void CatchTheCat()
+    {
+        Input.PressPointer(new Vector2(540, 600), Object.FindObjectOfType<ThrowDetector>().gameObject);
+        Input.ReleasePointer(new Vector2(540, 1080));
+        Host.RunFor(4);
+        Tap("catchedCatWindow/okButton");
     }
 
     [Fact]
-    public void Explore()
+    public void ANewPlayerGoesFromTheComicsToTheEndOfTheTutorialAndARelaunchDoesNotShowItAgain()
     {
         string data = Launch.NewDataFolder();
         Program.Start(data);
+        // StaticData.Init ran earlier in this process: this folder's first launch as the game records it.
         PlayerPrefs.SetInt(_define.firstRunKey, 0);
         StaticData.tutorial = true;
-        StaticData.isComicsShown = false;
-        StaticData.lurepartutorial = false;
+        StaticData.isComicsShown = StaticData.lurepartutorial = false;
+        StaticData.AR_Enabled = true;
         StaticData.gameInfo.currentCatId = 1;
-        Player.Instance.GetInfo().sex = PlayerSex.NONE;
-        Player.Instance.GetInfo().name = string.Empty;
-        for (int i = 0; i < 1000 && SceneManager.GetActiveScene().name != "map"; i++)
+        var info = Player.Instance.GetInfo();
+        info.sex = PlayerSex.NONE;
+        info.playerCatsList.Clear();
+        int balls = Count(info.playerBalls[StaticData.gameInfo.currentBall]);
+        for (int i = 0; i < 1000 && GameObject.Find("page0") == null; i++)
             Host.RunFrames(1);
-        Host.RunFor(1);
-        Step("map up");
+
         var comics = Object.FindObjectOfType<MapComicsController>();
-        Console.WriteLine("comics " + (comics != null) + " " + GameObject.Find("page0"));
-        for (int i = 0; i < 3; i++) comics.NextPage();
-        Host.RunFrames(1);
-        Step("comics closed");
-        var tm = TutorialManager.GetInstance();
-        tm.CloseNpsDialog();
-        Host.RunFrames(1);
-        Step("npc closed");
-        var sexes = Object.FindObjectOfType<ButtonHighlightGroup>();
-        sexes.buttons[1].GetComponent<Button>().onClick.Invoke();
-        sexes.Approve();
-        Host.RunFrames(1);
-        Step("approved");
-        var cat = Object.FindObjectsOfType<Catchable>();
-        Console.WriteLine("cats " + string.Join(",", cat.Select(c => c.transform.position + " " + c.IsAvailable())));
-        Console.WriteLine("cam " + Camera.main + " " + Camera.main.transform.position);
-        MapPlay.Tap(cat[0]);
-        Host.RunFrames(1);
-        Step("tapped");
-        var swipe = Object.FindObjectOfType<ThrowDetector>();
-        Input.PressPointer(new Vector2(540, 600), swipe.gameObject);
-        Input.ReleasePointer(new Vector2(540, 1080));
-        Host.RunFor(4);
-        Step("thrown");
-        Console.WriteLine("catched " + (GameObject.Find("catchedCatWindow") != null) + " cats " + string.Join(",", Player.Instance.GetInfo().playerCatsList.Select(x => x.Key + ":" + x.Value)));
-        Console.WriteLine("windows " + string.Join(",", Object.FindObjectsOfType<Dialog>().Select(d => d.name)));
-        GameObject.Find("catchedCatWindow").GetComponent<AlertDialog>().OnOkClick();
-        GameViewController.GetInstance().OnGameBackButtonClick();
-        Host.RunFrames(1);
-        Step("back");
-        Console.WriteLine("windows " + string.Join(",", Object.FindObjectsOfType<Dialog>().Select(d => d.name)));
-        int coins0 = Convert.ToInt32(Base64Xor.Decode(Player.Instance.GetInfo().money));
-        while (GameObject.Find("getAchieveWindow") != null) GameObject.Find("getAchieveWindow").GetComponent<AlertDialog>().OnOkClick();
-        Console.WriteLine("coins after achieves " + coins0 + " -> " + Base64Xor.Decode(Player.Instance.GetInfo().money));
+        for (int i = 0; i < 3; i++)
+            comics.NextPage();
+        var tutorial = TutorialManager.GetInstance();
+        tutorial.CloseNpsDialog();
+        Tap("choosePlayerWindow/FEMALE");
+        Object.FindObjectOfType<ButtonHighlightGroup>().Approve();
+
+        // the tutorial cat, in reach; its throws are free
+        MapPlay.Tap(Object.FindObjectsOfType<Catchable>().Single());
+        Assert.Equal(GameState.GAME_VIEW, CameraSceneController.GetInstance().State);
+        CatchTheCat();
+        Assert.Equal(1, info.playerCatsList[1]);
+        Assert.Equal(balls, Count(info.playerBalls[StaticData.gameInfo.currentBall]));
+
+        // a free lure: a tap on a cat it draws in reach (with this seed) catches that one too
         GameObject.Find("tutorialHintWindow").GetComponent<AlertDialog>().OnOkClick();
-        Step("hint closed");
-        TutorialManager.GetInstance().CheckState();
-        Step("lure tapped");
-        for (int t = 0; t < 20; t++)
-        {
-            Host.RunFor(1);
-            var items = Object.FindObjectsOfType<Catchable>();
-            Console.WriteLine("t" + t + " lure " + GameObject.FindGameObjectWithTag("Lure") + " cats " + string.Join(",", items.Select(c => c.transform.position + " " + c.IsAvailable())));
-            var near = items.FirstOrDefault(c => c.IsAvailable());
-            if (near != null && CameraSceneController.GetInstance().State == GameState.MAP_VIEW)
-            {
-                MapPlay.Tap(near);
-                Step("lure cat tapped");
-                var swipe2 = Object.FindObjectOfType<ThrowDetector>();
-                Input.PressPointer(new Vector2(540, 600), swipe2.gameObject);
-                Input.ReleasePointer(new Vector2(540, 1080));
-                Host.RunFor(4);
-                Step("lure cat thrown");
-                Console.WriteLine("windows " + string.Join(",", Object.FindObjectsOfType<Dialog>().Select(d => d.name)));
-                GameObject.Find("catchedCatWindow").GetComponent<AlertDialog>().OnOkClick();
-                GameViewController.GetInstance().OnGameBackButtonClick();
-                Step("lure back");
-            }
-        }
-        Step("lure over");
+        UnityEngine.Random.InitState(9);
+        Tap("createLureButton");
+        Host.RunFor(4);
+        MapPlay.Tap(Object.FindObjectsOfType<Catchable>().Single(x => x.IsAvailable()));
+        Assert.Equal(GameState.GAME_VIEW, CameraSceneController.GetInstance().State);
+        CatchTheCat();
+        Assert.Equal(2, info.playerCatsList.Values.Sum());
+        Host.RunFor(_define.lureLifeTimeForTutorial);
+        Assert.Null(GameObject.FindGameObjectWithTag(_define.lureTag));
+
+        Tap("footerBar/buttons/tab1");
+        Assert.NotNull(GameObject.Find("collectionPanel"));
+        tutorial.CloseNPCDialog3();
+        int coins = Count(info.money);
+        tutorial.OnCloseRewardWindow();
+        GameObject.Find("tutorialEndedWindow").GetComponent<AlertDialog>().OnOkClick();
+
+        Assert.False(StaticData.tutorial);
+        var saved = Launch.Prefs(data)["Ints"];
+        Assert.Equal(1, (int)saved[_define.tutorialKey]);
+        Assert.Equal((int)PlayerSex.FEMALE, (int)saved[_define.sexKey]);
+        Assert.Equal(coins + 1000, (int)saved[_define.moneyKey]);
+        // the map again, as after any start
+        Host.RunFor(10);
+        Assert.True(World.GetInstance().isInited);
+
+        string relaunch = Launch.Example(data, 10);
+        Assert.Contains("MapLoadingProcess", relaunch);
+        Assert.DoesNotContain("ComicsStart", relaunch);
     }
 }

@@ -56,7 +56,8 @@ namespace Game
 
             ThrowController.GetInstance().OnThrowed += () =>
 		                                               {
-		                                                   DailyQuestManager.GetInstance().ReceiveMsg(PlayerAction.CATCH_ATTEMPT); AchievmentManager.GetInstance().ReceiveMsg(PlayerAction.CATCH_ATTEMPT);
+		                                                   DailyQuestManager.GetInstance().ReceiveMsg(PlayerAction.CATCH_ATTEMPT);
+		                                                   AchievmentManager.GetInstance().ReceiveMsg(PlayerAction.CATCH_ATTEMPT);
 		                                                   // Tutorial throws cost nothing and leave the
 		                                                   // ball-type buttons visible.
 		                                                   if (!StaticData.tutorial)
@@ -226,7 +227,8 @@ namespace Game
                     // sitting at index n - 1.
                     StaticData.CatParams[catId - 1] = cat;
                 }
-                DailyQuestManager.GetInstance().ReceiveMsg(PlayerAction.CATCH_CAT); AchievmentManager.GetInstance().ReceiveMsg(PlayerAction.CATCH_CAT);
+                DailyQuestManager.GetInstance().ReceiveMsg(PlayerAction.CATCH_CAT);
+                AchievmentManager.GetInstance().ReceiveMsg(PlayerAction.CATCH_CAT);
                 
                 SendCatchAnality();
 			}
@@ -294,7 +296,8 @@ namespace Game
                 count = Mathf.Clamp(count, 0, count);
 
                 Player.Instance.GetInfo().playerBalls[StaticData.gameInfo.currentBall] = Base64Xor.Encode(count.ToString());
-                DailyQuestManager.GetInstance().ReceiveMsg(PlayerAction.SPEND_BALL); AchievmentManager.GetInstance().ReceiveMsg(PlayerAction.SPEND_BALL);
+                DailyQuestManager.GetInstance().ReceiveMsg(PlayerAction.SPEND_BALL);
+                AchievmentManager.GetInstance().ReceiveMsg(PlayerAction.SPEND_BALL);
                 GameViewController.GetInstance().UpdatePlayerBalls();
 
                 if (IsBallEmpty())
