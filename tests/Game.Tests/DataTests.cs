@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using UnityEngine;
 using Xunit;
 
 public class DataTests
@@ -30,6 +31,7 @@ public class DataTests
     [Fact]
     public void ATicketPackGrantsItsTickets()
     {
+        Host.Reset(Launch.NewDataFolder());
         StaticData.Init();
         Player.Instance.GetInfo().luckyTicketCount = Base64Xor.Encode("1");
         StaticData.PurchaseItemInfo[_define.ticketMiddlelId].GetReward();

@@ -22,11 +22,13 @@ public class QuestTests
     }
 
     // The map at level 3 with the last quest given `ago` seconds back (0: none ever), none held then.
-    // The quest and achievement files go to this data folder, as in a process of its own.
+    // The quest and achievement files go to this data folder and the achievements are loaded anew,
+    // as in a process of its own.
     static List<DailyQuest> Map(string data, long ago)
     {
         foreach (var file in new[] { ("achievPath", "/achievs.wzd"), ("dailyQuestPath", "/daily_quests.wzd") })
             typeof(Serializator).GetField(file.Item1, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, data + file.Item2);
+        typeof(AchievmentManager).GetField("_instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
         MapPlay.StartMap(data, () =>
         {
             Player.Instance.GetInfo().level = 3;
