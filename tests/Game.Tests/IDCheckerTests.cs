@@ -8,7 +8,7 @@ using Xunit;
 
 public class IDCheckerTests
 {
-    const string Bundle = "com.selrarel.cats.go2";
+    const string Bundle = "com.example.game";
 
     static string Document(string id, params string[] platforms)
     {

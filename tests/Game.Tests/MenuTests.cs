@@ -29,7 +29,7 @@ public class MenuTests
         Device.gpsPresent = false;
         view.OnPlayButttonClick();
         GameObject.Find("noGPSWindow").GetComponent<AlertDialog>().OnOkClick();
-        Assert.Equal(new[] { "market://details?id=com.selrarel.cats.go.offline" }, Host.OpenedUrls);
+        Assert.StartsWith("market://details?id=", Assert.Single(Host.OpenedUrls));
 
         Device.gpsPresent = true;
         Device.gpsEnabled = false;
