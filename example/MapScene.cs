@@ -282,7 +282,10 @@ public static class MapScene
         var ballSwitch = Ui(canvas, "BallSwitchController").AddComponent<BallSwitchController>();
         var ballButtons = Hidden(ballSwitch.gameObject, "buttons");
         for (int i = 0; i < 3; i++)
-            Ui(ballButtons, "ball" + i, typeof(Image), typeof(Button));
+        {
+            int type = i;
+            Ui(ballButtons, "ball" + i, typeof(Image), typeof(Button)).GetComponent<Button>().onClick.AddListener(() => ballSwitch.OnTypeButtonClick(type));
+        }
         Set(ballSwitch, "buttons", ballButtons);
         tutorial.backFromGameButton = Ui(gameView.gameObject, "backFromGameButton");
         tutorial.ARButton = Ui(gameView.gameObject, "ARButton");

@@ -21,7 +21,7 @@ namespace UnityEngine
         // The app's package name (Unity's default for a project without one set).
         public static string identifier { get { return "com.DefaultCompany.Game"; } }
 
-        // The game's name, as its share text gives it.
+        // The app's name (a plain placeholder).
         public static string productName { get { return "Game"; } }
 
         public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }

@@ -133,4 +133,17 @@ public class CatchTests
         Assert.Equal(4, Count(Player.Instance.GetInfo().playerBalls[BallType.WOOL]));
         Assert.True(StaticData.gameInfo.time < time);
     }
+
+    [Fact]
+    public void TheChosenBallTypeIsTheOneThrownAndAGoldBallCatchesAtOnce()
+    {
+        TapACat(5, () => Player.Instance.GetInfo().playerBalls[BallType.GOLD] = Base64Xor.Encode("1"));
+        Click("BallSwitchController/buttons/ball2");
+        Assert.Equal(BallType.GOLD, StaticData.gameInfo.currentBall);
+        UnityEngine.Random.InitState(1);
+        Throw();
+        Assert.True(Shown("catchedCatWindow"));
+        Assert.Equal(0, Count(Player.Instance.GetInfo().playerBalls[BallType.GOLD]));
+        Assert.Equal(5, Count(Player.Instance.GetInfo().playerBalls[BallType.WOOL]));
+    }
 }
