@@ -18,11 +18,5 @@ namespace UnityEngine
         {
             mTriggers.Clear();
         }
-
-        // For a trigger parameter: whether it is set.
-        public bool GetBool(string name)
-        {
-            return mTriggers.Contains(name);
-        }
     }
 }
