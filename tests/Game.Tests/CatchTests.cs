@@ -9,11 +9,6 @@ using Object = UnityEngine.Object;
 // The catch: a tap on a cat on the map, then throws in the game view.
 public class CatchTests
 {
-    static int Count(string encoded)
-    {
-        return Convert.ToInt32(Base64Xor.Decode(encoded));
-    }
-
     // The map with this many wool balls (and no others), then a tap on a cat in reach.
     static CatInfo TapACat(int wool, Action arrange = null)
     {
@@ -63,7 +58,7 @@ public class CatchTests
         {
             Player.Instance.GetInfo().level = 1;
             StaticData.gameInfo.currentXp = 60;
-            coins = Count(Player.Instance.GetInfo().money);
+            coins = Decode.ToInt(Player.Instance.GetInfo().money);
         });
         int owned = Player.Instance.GetInfo().playerCatsList.ContainsKey(cat.id) ? Player.Instance.GetInfo().playerCatsList[cat.id] : 0;
 
@@ -72,7 +67,7 @@ public class CatchTests
         Throw();
         Assert.True(Shown("catchObject/verbalText"));
         Assert.True(GameController.GetInstance().CheckState());
-        Assert.Equal(9, Count(Player.Instance.GetInfo().playerBalls[BallType.WOOL]));
+        Assert.Equal(9, Decode.ToInt(Player.Instance.GetInfo().playerBalls[BallType.WOOL]));
 
         UnityEngine.Random.InitState(2);
         Throw();
@@ -86,7 +81,7 @@ public class CatchTests
         Assert.Equal(60 + cat.xp - 65, PlayerPrefs.GetInt(_define.xpKey));
         Assert.Equal(coins + 20, PlayerPrefs.GetInt(_define.moneyKey));
         Assert.Equal(8, PlayerPrefs.GetInt(_define.woolBallKey));
-        Assert.Equal(8, Count(Player.Instance.GetInfo().playerBalls[BallType.WOOL]));
+        Assert.Equal(8, Decode.ToInt(Player.Instance.GetInfo().playerBalls[BallType.WOOL]));
     }
 
     [Fact]
@@ -126,11 +121,11 @@ public class CatchTests
 
         GameViewController.GetInstance().ClickAddBallButton();
 
-        Assert.Equal(5, Count(Player.Instance.GetInfo().playerBalls[BallType.WOOL]));
+        Assert.Equal(5, Decode.ToInt(Player.Instance.GetInfo().playerBalls[BallType.WOOL]));
         Assert.False(Shown("GameViewController/addBallsButton"));
         Assert.True(Shown("BallSwitchController/buttons"));
         Throw();
-        Assert.Equal(4, Count(Player.Instance.GetInfo().playerBalls[BallType.WOOL]));
+        Assert.Equal(4, Decode.ToInt(Player.Instance.GetInfo().playerBalls[BallType.WOOL]));
         Assert.True(StaticData.gameInfo.time < time);
     }
 
@@ -143,7 +138,7 @@ public class CatchTests
         UnityEngine.Random.InitState(1);
         Throw();
         Assert.True(Shown("catchedCatWindow"));
-        Assert.Equal(0, Count(Player.Instance.GetInfo().playerBalls[BallType.GOLD]));
-        Assert.Equal(5, Count(Player.Instance.GetInfo().playerBalls[BallType.WOOL]));
+        Assert.Equal(0, Decode.ToInt(Player.Instance.GetInfo().playerBalls[BallType.GOLD]));
+        Assert.Equal(5, Decode.ToInt(Player.Instance.GetInfo().playerBalls[BallType.WOOL]));
     }
 }

@@ -11,16 +11,11 @@ using Object = UnityEngine.Object;
 // The wheel of fortune, the minigames screen with its attempts and cooldowns, the seasonal stock.
 public class FortuneTests
 {
-    static int Count(string encoded)
-    {
-        return Convert.ToInt32(Base64Xor.Decode(encoded));
-    }
-
     static int[] Counts()
     {
         var info = Player.Instance.GetInfo();
-        return new[] { Count(info.playerBalls[BallType.WOOL]), Count(info.playerBalls[BallType.SILVER]), Count(info.playerBalls[BallType.GOLD]),
-            Count(info.luckyTicketCount), Count(info.lureCount), Count(info.money) };
+        return new[] { Decode.ToInt(info.playerBalls[BallType.WOOL]), Decode.ToInt(info.playerBalls[BallType.SILVER]), Decode.ToInt(info.playerBalls[BallType.GOLD]),
+            Decode.ToInt(info.luckyTicketCount), Decode.ToInt(info.lureCount), Decode.ToInt(info.money) };
     }
 
     static WheelOfFortunePanel OpenWheel(int tickets)

@@ -15,11 +15,6 @@ public class TutorialTests
         GameObject.Find(button).GetComponent<Button>().onClick.Invoke();
     }
 
-    static int Count(string encoded)
-    {
-        return Convert.ToInt32(Base64Xor.Decode(encoded));
-    }
-
     // A swipe on the game view's cat, then the caught window's button back to the map.
     static void CatchTheCat()
     {
@@ -43,7 +38,7 @@ public class TutorialTests
         var info = Player.Instance.GetInfo();
         info.sex = PlayerSex.NONE;
         info.playerCatsList.Clear();
-        int balls = Count(info.playerBalls[StaticData.gameInfo.currentBall]);
+        int balls = Decode.ToInt(info.playerBalls[StaticData.gameInfo.currentBall]);
         for (int i = 0; i < 1000 && GameObject.Find("page0") == null; i++)
             Host.RunFrames(1);
 
@@ -60,7 +55,7 @@ public class TutorialTests
         Assert.Equal(GameState.GAME_VIEW, CameraSceneController.GetInstance().State);
         CatchTheCat();
         Assert.Equal(1, info.playerCatsList[1]);
-        Assert.Equal(balls, Count(info.playerBalls[StaticData.gameInfo.currentBall]));
+        Assert.Equal(balls, Decode.ToInt(info.playerBalls[StaticData.gameInfo.currentBall]));
 
         // a free lure: a tap on a cat it draws in reach (with this seed) catches that one too
         GameObject.Find("tutorialHintWindow").GetComponent<AlertDialog>().OnOkClick();
@@ -77,7 +72,7 @@ public class TutorialTests
         Tap("footerBar/buttons/tab1");
         Assert.NotNull(GameObject.Find("collectionPanel"));
         tutorial.CloseNPCDialog3();
-        int coins = Count(info.money);
+        int coins = Decode.ToInt(info.money);
         tutorial.OnCloseRewardWindow();
         GameObject.Find("tutorialEndedWindow").GetComponent<AlertDialog>().OnOkClick();
 
