@@ -149,7 +149,9 @@ public static class MapScene
         Set(mapView, "playerMenuButton", playerMenuButton);
         var playerMenuView = Hidden(canvas, "playerMenuView").AddComponent<PlayerMenuView>();
         Set(mapView, "playerMenuView", playerMenuView);
-        Set(mapView, "notifyText", Ui(canvas, "notifyText").AddComponent<FadeText>());
+        var notifyText = Ui(canvas, "notifyText").AddComponent<FadeText>();
+        notifyText.offset = 5f;
+        Set(mapView, "notifyText", notifyText);
         tutorial.createLureButton = lureButton.gameObject;
         lureButton.onClick.AddListener(mapView.OnCreateLureButtonClick);
         lureButton.onClick.AddListener(tutorial.CheckState); // the tutorial's lure step
@@ -158,6 +160,10 @@ public static class MapScene
         var headerBar = Ui(canvas, "headerBar").AddComponent<MainBar>();
         Set(ui, "headerBar", headerBar);
         tutorial.headerBar = headerBar.gameObject;
+        // The coins on the header, at the top right of the 1080 x 1920 screen: the coin notification flies there.
+        var moneyText = Ui(headerBar.gameObject, "playerMoneyText").AddComponent<Text>();
+        moneyText.transform.position = new Vector3(960f, 1850f, 0f);
+        Set(mapView, "playerMoneyText", moneyText);
 
         // The footer: five tab buttons, each with its coloured label.
         var footer = Ui(canvas, "footerBar");

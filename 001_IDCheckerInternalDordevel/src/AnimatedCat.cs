@@ -68,8 +68,8 @@ public class AnimatedCat : MonoBehaviour {
 
     public void Laugh()
     {
-        // Random.Range with ints excludes the upper bound, so the keys run from cat_0 to cat_10.
-        verbalText.text = Localizator.GetTextValue("cat_"+UnityEngine.Random.Range(0, 11));
+        // Random.Range with ints excludes the upper bound, so the keys run from cat_1 to cat_10.
+        verbalText.text = Localizator.GetTextValue("cat_"+UnityEngine.Random.Range(1, 11));
         verbalText.gameObject.SetActive(true);
         // Each call schedules its own HideText, so a quick second call can be hidden by the first
         // call's timer.

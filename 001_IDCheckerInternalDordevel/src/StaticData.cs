@@ -608,7 +608,10 @@ public static class StaticData {
 		// The coins are granted by the rewarded-video callback GetFreeCoins, not by this purchase
 		// entry itself.
 		PurchaseItemInfo.Add(_define.freeCoinsId, new ActionPurchaseInfo(CostType.ACTION, PurchaseType.ACTION, 0, delegate {
-            Dordevel.Dordevel.getInstance().ShowVideo(AdType.REWARDED, ShopController.GetInstance().GetFreeCoins, null, null); 
+            if (FreeCoinsController.GetInstance().IsAvailable())
+                Dordevel.Dordevel.getInstance().ShowVideo(AdType.REWARDED, ShopController.GetInstance().GetFreeCoins, null, null); 
+            else
+                UIController.GetInstance().ShowFreeMoneyCdWindow();
 		}));
 		
 		// Keys run 1..6, and the amounts of cats, balls and coins do not rise as the key

@@ -19,11 +19,7 @@ public class CatchTests
         StaticData.gameInfo.currentBall = BallType.WOOL;
         if (arrange != null)
             arrange();
-        // a common cat in reach where no other item is, so the tap finds only it
-        var items = Object.FindObjectsOfType<Catchable>();
-        var at = player.transform.position;
-        var spot = Enumerable.Range(0, 49).Select(i => at + new Vector3(i % 7 * 20 - 60, 0, i / 7 * 20 - 60))
-            .First(s => items.All(o => Vector3.Distance(o.transform.position, s) > 15));
+        var spot = MapPlay.FreeSpot(player.transform.position);
         ObjectGenerator.GetInstance().GenerateCatAtPos(Rarity.COMMON, new Vector2(spot.x, spot.z));
         Host.RunFrames(1);
         MapPlay.Tap(Object.FindObjectsOfType<Catchable>().First(c => Vector3.Distance(c.transform.position, spot) < 1));
@@ -51,21 +47,23 @@ public class CatchTests
     }
 
     [Fact]
-    public void AWoolBallThatReachesTheCatCatchesItOnTheWinningRollAndTheCatchIsSaved()
+    public void AWoolBallThatReachesTheCatCatchesItOnTheWinningRollTheCatchIsSavedAndTheMapFollowsThePlayerAgain()
     {
         int coins = 0;
         var cat = TapACat(10, () =>
         {
-            Player.Instance.GetInfo().level = 1;
+            StaticData.AR_Enabled = true;
+            Player.Instance.GetInfo().level = 8;
             StaticData.gameInfo.currentXp = 60;
+            StaticData.gameInfo.nextLevelXp = 65;
             coins = Decode.ToInt(Player.Instance.GetInfo().money);
         });
         int owned = Player.Instance.GetInfo().playerCatsList.ContainsKey(cat.id) ? Player.Instance.GetInfo().playerCatsList[cat.id] : 0;
 
-        // the roll fails (below 0.5): the cat laughs and the round goes on
-        UnityEngine.Random.InitState(1);
+        // the roll fails (below 0.5): the cat laughs (the draw that once gave the empty cat_0) and the round goes on
+        UnityEngine.Random.InitState(11);
         Throw();
-        Assert.True(Shown("catchObject/verbalText"));
+        Assert.Contains(GameObject.Find("catchObject/verbalText").GetComponent<Text>().text, Enumerable.Range(1, 10).Select(i => Localizator.GetTextValue("cat_" + i)));
         Assert.True(GameController.GetInstance().CheckState());
         Assert.Equal(9, Decode.ToInt(Player.Instance.GetInfo().playerBalls[BallType.WOOL]));
 
@@ -76,12 +74,21 @@ public class CatchTests
         Assert.False(GameController.GetInstance().CheckState());
         Assert.True(Shown("catchedCatWindow"));
         Assert.Equal(owned + 1, Player.Instance.GetInfo().playerCatsList[cat.id]);
-        // 60 + the cat's XP passes 65 at level 1: level 2, the rest carried, 2 x 10 coins
-        Assert.Equal(2, PlayerPrefs.GetInt(_define.levelKey));
+        // 60 + the cat's XP passes 65 at level 8: level 9, the rest carried, 9 x 10 coins
+        Assert.Equal(9, PlayerPrefs.GetInt(_define.levelKey));
         Assert.Equal(60 + cat.xp - 65, PlayerPrefs.GetInt(_define.xpKey));
-        Assert.Equal(coins + 20, PlayerPrefs.GetInt(_define.moneyKey));
+        Assert.Equal(coins + 90, PlayerPrefs.GetInt(_define.moneyKey));
         Assert.Equal(8, PlayerPrefs.GetInt(_define.woolBallKey));
         Assert.Equal(8, Decode.ToInt(Player.Instance.GetInfo().playerBalls[BallType.WOOL]));
+
+        // back on the map, level 9's window is closed and a walk moves the player
+        Click("catchedCatWindow/okButton");
+        Host.RunFor(1);
+        GameObject.Find("levelUpWindow").GetComponent<AlertDialog>().OnOkClick();
+        var player = World.GetInstance().GetPlayer().transform;
+        float x = player.position.x;
+        MapPlay.Walk(100, 0);
+        Assert.InRange(player.position.x - x, 99, 101);
     }
 
     [Fact]

@@ -59,12 +59,28 @@ public class IDCheckerTests
     }
 
     [Fact]
-    public void StoredCopyFromResourcesIsTheRegistrysInformation()
+    public void StoredCopyFromResourcesIsTheRegistrysInformationAndAChangedCopyIsWrittenBack()
     {
-        var stored = SerializationWrap.ReadFromLocalStorage().Deserialize();
+        var wrap = SerializationWrap.ReadFromLocalStorage();
+        var stored = wrap.Deserialize();
 
         var remote = FromRegistry(Document("", Platform("gp", "")));
 
         Assert.Equal(JsonConvert.SerializeObject(remote), JsonConvert.SerializeObject(stored));
+
+        var changed = FromRegistry(Document("", Platform("gp", "flurry-2")));
+        wrap.data[0].flurryId = "flurry-2";
+        wrap.WriteToLocalTokenStorage();
+        try
+        {
+            stored = SerializationWrap.ReadFromLocalStorage().Deserialize();
+            Assert.Equal("flurry-2", stored.Data[0].Tokens[TokenType.Flurry]);
+            Assert.Equal(ChangeType.Unchanged, new DiffTokenInformation(stored, changed).DiffData[0].Tokens[TokenType.Flurry]);
+        }
+        finally
+        {
+            wrap.data[0].flurryId = "";
+            wrap.WriteToLocalTokenStorage();
+        }
     }
 }

@@ -74,6 +74,28 @@ public class LureTests
     }
 
     [Fact]
+    public void ALureGoesOnThroughThePhonesBackgroundAndAfterTheAppClosesOnTheMap()
+    {
+        string data = Launch.NewDataFolder();
+        StartWithLures(data, 2);
+        MapViewController.GetInstance().OnCreateLureButtonClick();
+        // 30 s in the background count as lure time
+        Host.Pause(true);
+        Host.RunFrames(1);
+        StaticData.gameInfo.lureTimerInfo.lastTimeChecked -= 30;
+        Host.Pause(false);
+        Host.RunFor(10);
+        Assert.NotNull(GameObject.FindGameObjectWithTag(_define.lureTag));
+        Host.Quit();
+        StaticData.gameInfo.lureTimerInfo = new TimerInfo();
+
+        MoveBack(data, 10);
+        string output = Launch.Example(data, 10);
+        int elapsed = int.Parse(output.Split('\n').First(x => x.StartsWith("luretimeleft is ")).Substring(16));
+        Assert.InRange(elapsed, 48, 60);
+    }
+
+    [Fact]
     public void ALureLeftOnTheMapGoesOnAfterARelaunchWithTheRestOfItsTimeOrEndsIfItRanOut()
     {
         string data = Launch.NewDataFolder();

@@ -36,6 +36,14 @@ public static class MapPlay
         Host.RunFor(1);
     }
 
+    // A place in the player's reach where no item is, so a tap there finds only what is put there.
+    public static Vector3 FreeSpot(Vector3 at)
+    {
+        var items = Object.FindObjectsOfType<Catchable>();
+        return Enumerable.Range(0, 49).Select(i => at + new Vector3(i % 7 * 20 - 60, 0, i / 7 * 20 - 60))
+            .First(s => items.All(o => Vector3.Distance(o.transform.position, s) > 15));
+    }
+
     // A finger on the map where the item is seen from the map camera.
     public static void Tap(Component item)
     {
@@ -59,7 +67,8 @@ public class MapTests
     [Fact]
     public void WalkingOntoTheNextTileSpawnsItsItemsAndATapPicksUpABallInReach()
     {
-        var player = MapPlay.StartMap(Launch.NewDataFolder());
+        // level 1: three balls a tile
+        var player = MapPlay.StartMap(Launch.NewDataFolder(), () => Player.Instance.GetInfo().level = 1);
         Serializator.SaveDailyQuests(new List<DailyQuest> { new SimpleDailyQuest(StaticData.QuestStore.First(x => x.act == PlayerAction.FIND_BALL)) });
         StaticData.lastDailyQuestTime = ConnectionManager.GetTime();
         DailyQuestManager.GetInstance().LoadQuests();
@@ -82,6 +91,24 @@ public class MapTests
         Assert.True(ball == null);
         Assert.Equal(balls + 1, Balls());
         Assert.Equal(1, DailyQuestManager.GetInstance().GetQuests()[0].currCount);
+    }
+
+    [Fact]
+    public void PickedUpCoinsFlyToTheHeaderAndShowThere()
+    {
+        var player = MapPlay.StartMap(Launch.NewDataFolder());
+        var tile = World.GetInstance().GetCenterTile();
+        var spot = MapPlay.FreeSpot(player.transform.position) - tile.transform.position;
+        StaticData.gameInfo.spawnedItemsList[tile.GetInfo().TileTms].Add(new SpawnItemInfo { itemType = SpawnItemType.MONEY, itemId = 10, position = new Vector2(spot.x, spot.z) });
+        ObjectGenerator.GetInstance().Run();
+        int coins = Decode.ToInt(Player.Instance.GetInfo().money);
+
+        MapPlay.Tap(Object.FindObjectsOfType<Catchable>().First(c => c.GetItemInfo().position == new Vector2(spot.x, spot.z)));
+        Host.RunFor(3);
+
+        var header = GameObject.Find("playerMoneyText");
+        Assert.Equal((coins + 10).ToString(), header.GetComponent<UnityEngine.UI.Text>().text);
+        Assert.InRange(Vector3.Distance(GameObject.Find("notifyText").transform.position, header.transform.position), 0, 10);
     }
 
     [Fact]

@@ -74,16 +74,23 @@ public class MenuTests
     }
 
     [Fact]
-    public void TheVideoInTheMenuGivesTheFreeCoinsAndShowsTheCooldown()
+    public void TheVideoInTheMenuGivesTheFreeCoinsOnceACooldownAndShowsIt()
     {
         var view = OpenMenu(Launch.NewDataFolder());
         Player.Instance.GetInfo().money = Base64Xor.Encode("100");
+        StaticData.gameInfo.freeMoneyTick = 0;
         Dordevel.Dordevel.VideoAvailable = true;
         view.OnWatchVideoButtonClick();
         Assert.Equal(100 + _define.freeMoneyReward, Decode.ToInt(Player.Instance.GetInfo().money));
         Assert.False(FreeCoinsController.GetInstance().IsAvailable());
         Assert.StartsWith(Localizator.GetTextValue(_define.menuWatchAdButtonInactive),
             GameObject.Find("menuFreeCoinsText").GetComponent<Text>().text);
+
+        view.OnWatchVideoButtonClick();
+        Assert.Equal(100 + _define.freeMoneyReward, Decode.ToInt(Player.Instance.GetInfo().money));
+        StaticData.gameInfo.freeMoneyTick -= 600;
+        view.OnWatchVideoButtonClick();
+        Assert.Equal(100 + 2 * _define.freeMoneyReward, Decode.ToInt(Player.Instance.GetInfo().money));
     }
 
     [Fact]

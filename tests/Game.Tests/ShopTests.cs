@@ -98,7 +98,7 @@ public class ShopTests
     }
 
     [Fact]
-    public void FreeCoinsForAVideoComeOnceThenTheCooldownWindowUntilItHasPassed()
+    public void FreeCoinsForAVideoOnTheMapOrInTheShopComeOnceThenTheCooldownWindowUntilItHasPassed()
     {
         MapPlay.StartMap(Launch.NewDataFolder());
         Dordevel.Dordevel.VideoAvailable = true;
@@ -116,13 +116,18 @@ public class ShopTests
         ui.OnFreeMoneyClick();
         Assert.NotNull(GameObject.Find("freeMoneyNotAvailableWindow"));
         Assert.Equal(100 + _define.freeMoneyReward, Coins());
+        GameObject.Find("freeMoneyNotAvailableWindow").GetComponent<AlertDialog>().OnOkClick();
+        OpenItem(10).HandleBuyButtonClick();
+        Assert.NotNull(GameObject.Find("freeMoneyNotAvailableWindow"));
+        Assert.Equal(100 + _define.freeMoneyReward, Coins());
 
         // The cooldown has passed: no explaining alert any more.
         StaticData.gameInfo.freeMoneyTick -= 600;
         ui.OnFreeMoneyClick();
         Assert.Equal(100 + 2 * _define.freeMoneyReward, Coins());
 
-        // The shop's free-coins slot plays the same video.
+        // The shop's free-coins slot plays the same video once the cooldown has passed.
+        StaticData.gameInfo.freeMoneyTick -= 600;
         OpenItem(10).HandleBuyButtonClick();
         Assert.Equal(100 + 3 * _define.freeMoneyReward, Coins());
     }

@@ -50,6 +50,7 @@ namespace IDCheckerInternalDordevel {
     }
 
     public void WriteToLocalTokenStorage() {
+      UnityEditor.AssetDatabase.CreateAsset(this, "Assets/Resources/" + DordevelIDChecker.LocalTokenStoragePath + ".asset");
     }
 
     public static SerializationWrap ReadFromLocalStorage() {

@@ -158,10 +158,16 @@ namespace Map
         {
             if (paused)
             {
+                Stop();
                 return;
             }
 
             MapViewController.GetInstance().Resume();
+        }
+
+        private void OnApplicationQuit()
+        {
+            Stop();
         }
 
         public void Run()
@@ -198,8 +204,7 @@ namespace Map
             MapViewController.GetInstance().UpdatePlayerInfo();
 
             // The level-up window shows at level 9, 13 and at 17, 22, 27 and so on (12 plus
-            // multiples of 5). The early return skips the position coroutine until the next Run,
-            // and levelUp stays true.
+            // multiples of 5).
             if (StaticData.levelUp)
             {
                 if (Player.Instance.GetInfo().level>8)
@@ -207,12 +212,10 @@ namespace Map
                     if (Player.Instance.GetInfo().level > 12 && (Player.Instance.GetInfo().level - 12) % 5 == 0)
                     {
                         UIController.GetInstance().ShowLvlUpWindow();
-                        return;
                     }
                     if (Player.Instance.GetInfo().level == 9 || Player.Instance.GetInfo().level == 13)
                     {
                         UIController.GetInstance().ShowLvlUpWindow();
-                        return;
                     }
                         
                 }

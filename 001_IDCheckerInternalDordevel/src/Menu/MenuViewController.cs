@@ -91,7 +91,8 @@ namespace Menu
 
         public void OnWatchVideoButtonClick()
         {
-            Dordevel.Dordevel.getInstance().ShowVideo(AdType.REWARDED, SuccessFreeCoinsClick, null, null);
+            if (FreeCoinsController.GetInstance().IsAvailable())
+                Dordevel.Dordevel.getInstance().ShowVideo(AdType.REWARDED, SuccessFreeCoinsClick, null, null);
         }
 
         public void OnCloseAppButtonClick()
