@@ -32,6 +32,7 @@ public class DataTests
     public void ATicketPackGrantsItsTickets()
     {
         Host.Reset(Launch.NewDataFolder());
+        Scenes.Register();
         StaticData.Init();
         Player.Instance.GetInfo().luckyTicketCount = Base64Xor.Encode("1");
         StaticData.PurchaseItemInfo[_define.ticketMiddlelId].GetReward();
