@@ -162,7 +162,8 @@ public class BattleController : MonoBehaviour {
         // Waits for the cloud query without blocking the main thread.
         yield return new WaitUntil(() => result.IsCompleted);
         BattleViewController.GetInstance().ShowProgressDialog(false);
-        var enemyInfo = CloudBattleDataKeeper.ChooseEnemyForPlayer(result.Result);
+        // A failed or cancelled query counts as no player found.
+        var enemyInfo = result.Status == System.Threading.Tasks.TaskStatus.RanToCompletion ? CloudBattleDataKeeper.ChooseEnemyForPlayer(result.Result) : null;
         // When no suitable player is returned, an AI opponent is used instead.
         if (enemyInfo == null) {            
             currEnemyInfo = new AIPlayer().GetInfo();

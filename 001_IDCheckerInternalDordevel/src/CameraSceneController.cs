@@ -119,8 +119,7 @@ public class CameraSceneController : MonoBehaviour {
             if (StaticData.lurepartutorial && StaticData.tutorial && GetInstance().State == GameState.MAP_VIEW)
             {
                 Ray ray = mapCamera.ScreenPointToRay(Input.mousePosition);
-                // RaycastAll hits are not sorted, and every available cat along the ray is caught,
-                // not just the nearest.
+                // RaycastAll hits are not sorted; the first available cat among them is caught.
                 RaycastHit[] hits = Physics.RaycastAll(ray, 500.0f);
 
                 for (int i = 0; i < hits.Length; i++)
@@ -134,6 +133,7 @@ public class CameraSceneController : MonoBehaviour {
                         StaticData.gameInfo.currentCatId = catc.GetItemInfo().itemId;
                         GetInstance().State = GameState.GAME_VIEW;
                         catc.Catch();
+                        break;
                     }
                 }
             }

@@ -38,9 +38,9 @@ public class CatDetailInfoWindow : MonoBehaviour {
                 // Equals catsCount / threshold, e.g. 6 cats against a threshold of 10 gives 0.6.
                 progressImage.fillAmount = 1.0f / (catLvlParam.Key / (float)catsCount);
                 levelTopImage.gameObject.SetActive(true);
-                // Uses the index before this threshold, so a count already below the first
-                // threshold reads index -1.
-                levelTopImage.sprite = levelTopSprites[currLvl - 1];
+                // Uses the index before this threshold; a count already below the first
+                // threshold takes the first sprite.
+                levelTopImage.sprite = levelTopSprites[Mathf.Max(currLvl - 1, 0)];
                 break;
             }
             currLvl++;

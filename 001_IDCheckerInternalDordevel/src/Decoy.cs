@@ -150,7 +150,7 @@ public class Decoy : MonoBehaviour {
     }
 
     public bool IsLureActive() {
-        return World.GetInstance().decoy == null;
+        return World.GetInstance().decoy != null;
     }
 
     void LureKitten(bool guarantee) {

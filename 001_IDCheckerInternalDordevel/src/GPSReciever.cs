@@ -54,7 +54,7 @@ public class GPSReciever : MonoBehaviour
 	public int GetGPSStatus() {
 		int status = GPS_NOT_INITIALIZED;
 
-		AndroidJavaClass gpsManager = new AndroidJavaClass("com.dordevel.unitylocationlibrary.GPSManager");
+		using AndroidJavaClass gpsManager = new AndroidJavaClass("com.dordevel.unitylocationlibrary.GPSManager");
 		status = gpsManager.CallStatic<int>("checkGPSStatus");
 		return status;
 	}
@@ -109,6 +109,8 @@ public class GPSReciever : MonoBehaviour
     }
 
     void OnDestroy() {
-        Input.location.Stop();
+        // A duplicate destroyed in Awake leaves the service to the instance that won.
+        if (_instance == this)
+            Input.location.Stop();
     }
 }

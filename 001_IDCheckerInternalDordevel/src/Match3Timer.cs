@@ -32,8 +32,10 @@ public class Match3Timer : BaseTimer
 
         if(Match3Controller.GetInstance().NonEmpty())
         {
-            timerBckg.SetActive(false);
-            timerText.gameObject.SetActive(false);
+            if (timerBckg != null)
+                timerBckg.SetActive(false);
+            if (timerText != null)
+                timerText.gameObject.SetActive(false);
         }
     }
 
@@ -108,7 +110,7 @@ public class Match3Timer : BaseTimer
 
         if (timerText != null)
         {
-            timerText.gameObject.SetActive(true);
+            timerText.gameObject.SetActive(!Match3Controller.GetInstance().NonEmpty());
             timerText.text = currMin.ToString() + ":" + (currSec < 10 ? "0" + currSec.ToString() : currSec.ToString());
         }
 

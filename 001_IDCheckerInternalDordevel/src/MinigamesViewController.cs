@@ -59,7 +59,8 @@ public class MinigamesViewController :MonoBehaviour
         else
         {
             match3.transform.GetChild(2).gameObject.SetActive(false);
-            match3.interactable = true;
+            // Unlocked, it stays off while its cooldown runs.
+            match3.interactable = match3cooldown.GetCurrMin() <= 0 && match3cooldown.GetCurrSec() <= 0;
         }
         //wheel of fortune open lvl 7
         if (Player.Instance.GetInfo().level < 7)
@@ -81,7 +82,7 @@ public class MinigamesViewController :MonoBehaviour
         else
         {
             cataball.transform.GetChild(2).gameObject.SetActive(false);
-            cataball.interactable = true;
+            cataball.interactable = pvpcooldown.GetCurrMin() <= 0 && pvpcooldown.GetCurrSec() <= 0;
         }
     }
     // Update is called once per frame
@@ -115,7 +116,7 @@ public class MinigamesViewController :MonoBehaviour
         }
 
         // This runs after the cooldown branches, so ActualizeView's level locks override the
-        // interactable = true set above.
+        // interactable = true set above; a running cooldown keeps its button off.
         if (match3cooldown.GetCurrMin() <= 0 && match3cooldown.GetCurrSec() <= 0)
         {
             isNeedtoActualize = true;

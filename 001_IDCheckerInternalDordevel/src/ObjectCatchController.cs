@@ -230,7 +230,7 @@ public class ObjectCatchController : MonoBehaviour
         // The effect is moved 2 units back on z from the object and removed after 3.5 s.
         pos.z -= 2;
         ballParticles.transform.position = pos;
-        ballParticles.transform.rotation = new Quaternion(0,0,0,0);
+        ballParticles.transform.rotation = Quaternion.identity;
         Destroy(ballParticles, 3.5f);
 
         // This cancels any pending gold-ball catch. Stop also ends the delayed CatchCat, because
@@ -243,7 +243,7 @@ public class ObjectCatchController : MonoBehaviour
 	{
 		var missParticles = Instantiate(ballVanishEffectPrefab);
 		missParticles.transform.position = pos;
-        missParticles.transform.rotation = new Quaternion(0,0,0,0);
+        missParticles.transform.rotation = Quaternion.identity;
         Destroy(missParticles, 1f);
 	}
 

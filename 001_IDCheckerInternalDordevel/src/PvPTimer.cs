@@ -30,8 +30,10 @@ public class PvPTimer : BaseTimer
 		// controller reports NonEmpty.
 		if (PvPController.GetInstance().NonEmpty())
 		{
-			timerBckg.SetActive(false);
-			timerText.gameObject.SetActive(false);
+			if(timerBckg!=null)
+				timerBckg.SetActive(false);
+			if(timerText!=null)
+				timerText.gameObject.SetActive(false);
 		}
 	}
 	
@@ -98,7 +100,7 @@ public class PvPTimer : BaseTimer
 		currSec = (totalTime-currTick)%60;
 		if(timerText!=null)
 		{
-			timerText.gameObject.SetActive(true);
+			timerText.gameObject.SetActive(!PvPController.GetInstance().NonEmpty());
 			timerText.text = currMin.ToString() + ":" + (currSec<10 ? "0"+currSec.ToString() : currSec.ToString());
 		}
 	}

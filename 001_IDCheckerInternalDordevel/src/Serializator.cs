@@ -24,7 +24,7 @@ public class Serializator
                 BinaryFormatter bf = new BinaryFormatter();
 
 
-                FileStream file = File.Open(achievPath, FileMode.Open);
+                using FileStream file = File.Open(achievPath, FileMode.Open);
 
                 _tmpList = (List<Achieve>)bf.Deserialize(file);
                 file.Close();
@@ -79,7 +79,7 @@ public class Serializator
                 BinaryFormatter bf = new BinaryFormatter();
 
 
-                FileStream file = File.Open(dailyQuestPath, FileMode.Open);
+                using FileStream file = File.Open(dailyQuestPath, FileMode.Open);
 
                 quests = (List<DailyQuest>)bf.Deserialize(file);
                 file.Close();
@@ -101,7 +101,7 @@ public class Serializator
 	static public void SaveDailyQuests(List<DailyQuest> data)
     {
         BinaryFormatter bf = new BinaryFormatter();
-        FileStream file = File.Create(dailyQuestPath);
+        using FileStream file = File.Create(dailyQuestPath);
 
         bf.Serialize(file, data);
         file.Close();

@@ -10,9 +10,9 @@ public class SizeFiitter : MonoBehaviour
 	public int itemsInRowCount;
 	
 	public void Fit(){
-		// Integer division drops a partial last row, and itemsInRowCount must not be 0.
-		int rowsCount = container.childCount/itemsInRowCount;
+		// A partial last row counts as a row, and itemsInRowCount must not be 0.
+		int rowsCount = (container.childCount+itemsInRowCount-1)/itemsInRowCount;
 		Vector2 lastSize = container.sizeDelta;
-		container.sizeDelta = new Vector2(lastSize.x,cellSize.y*(rowsCount+itemsInRowCount));
+		container.sizeDelta = new Vector2(lastSize.x,(cellSize.y+spacing)*rowsCount);
 	}
 }

@@ -279,9 +279,9 @@ public static class StaticData {
         // tutorial
         tutorial =PlayerPrefs.GetInt(_define.tutorialKey) == 0;
         // isAdvWindowShowed
-        isAdvWindowShowed = PlayerPrefs.GetInt(_define.freeCoinsWindowShowedKey) == 0;
+        isAdvWindowShowed = PlayerPrefs.GetInt(_define.freeCoinsWindowShowedKey, 1) == 0;
         Player p = Player.Instance;
-        isPlayerNamed = PlayerPrefs.GetInt("isNamed") == 0;
+        isPlayerNamed = PlayerPrefs.GetInt("isNamed", 1) == 0;
         // load cats
         if (PlayerPrefs.HasKey(_define.playerCatsKey))
         {
@@ -300,6 +300,8 @@ public static class StaticData {
         // load level
         if (PlayerPrefs.HasKey(_define.levelKey))
             p.GetInfo().level = PlayerPrefs.GetInt(_define.levelKey);
+        else
+            p.GetInfo().level = 1;
         // load sex
         if (PlayerPrefs.HasKey(_define.sexKey))
             p.GetInfo().sex = (PlayerSex)PlayerPrefs.GetInt(_define.sexKey);
@@ -318,7 +320,7 @@ public static class StaticData {
         else
             p.GetInfo().luckyTicketCount = Base64Xor.Encode("3");
         // balls
-        p.GetInfo().playerBalls.Add( BallType.WOOL, Base64Xor.Encode(PlayerPrefs.GetInt(_define.woolBallKey).ToString()));
+        p.GetInfo().playerBalls.Add( BallType.WOOL, Base64Xor.Encode(PlayerPrefs.GetInt(_define.woolBallKey, 30).ToString()));
         p.GetInfo().playerBalls.Add( BallType.SILVER, Base64Xor.Encode(PlayerPrefs.GetInt(_define.silverBallKey).ToString()));
         p.GetInfo().playerBalls.Add( BallType.GOLD, Base64Xor.Encode(PlayerPrefs.GetInt(_define.goldBallKey).ToString()));
         // name
@@ -392,7 +394,7 @@ public static class StaticData {
 		// last tick
         gameInfo.freeMoneyTick = PlayerPrefs.GetInt(_define.timerTickKey);
         // total session
-        sessionCount = PlayerPrefs.GetInt(_define.totalSessionCount);
+        sessionCount = PlayerPrefs.GetInt(_define.totalSessionCount, 1);
         // quest time
 		if (PlayerPrefs.HasKey(_define.questTime))
 			lastDailyQuestTime = Convert.ToInt64(PlayerPrefs.GetString(_define.questTime));
@@ -426,7 +428,7 @@ public static class StaticData {
         availableAd = true;
 		isPlayerNamed = false;
 
-        catPushTime = new long[3]{-1,-1,-2};
+        catPushTime = new long[4]{-1,-1,-2,-1};
         catPushId = new int[4]{-1,-1,-1,-1};
 
         notifyCount = 0;
@@ -538,7 +540,7 @@ public static class StaticData {
         notifyRepeatTime = 43200;
 
 
-        catPushTime = new long[]{-1,-1,-2};
+        catPushTime = new long[]{-1,-1,-2,-1};
         catPushId = new int[]{-1,-1,-1,-1};
 
 		// IAP INIT

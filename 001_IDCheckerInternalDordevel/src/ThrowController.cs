@@ -107,6 +107,8 @@ public class ThrowController : MonoBehaviour {
 	//Останавливает контроллер, если не требуется
 	public void Stop()
 	{
+		// A ball still due from the last throw is not made; Run makes one again.
+		CancelInvoke ();
 		DestroyBall();
 	}
 

@@ -286,8 +286,8 @@ public class TutorialController : MonoBehaviour
 
     public void ClickLure()
     {
-        // Does nothing unless Decoy reports the lure as active.
-        if (StaticData.tutorial && Decoy.GetInstance().IsLureActive())
+        // Does nothing while Decoy reports a lure as active.
+        if (StaticData.tutorial && !Decoy.GetInstance().IsLureActive())
         {
             // Stops the button pulse and resets the scale, because the pulse can stop in the
             // middle of a cycle.

@@ -492,8 +492,8 @@ public class TutorialManager : MonoBehaviour
 	{
 		Analytics.LogEvent(_define.tutorialStepComplete, new Dictionary<string, object>{{"step 8", true}});
 		
-		// The step-8 event is logged even when the lure is not active and nothing else happens.
-		if (StaticData.tutorial && Decoy.GetInstance().IsLureActive())
+		// The step-8 event is logged even when a lure is already active and nothing else happens.
+		if (StaticData.tutorial && !Decoy.GetInstance().IsLureActive())
 		{
 			CustomeAnalitics.Tutorial("FishTap");
 			

@@ -449,9 +449,9 @@ public class UIController : MonoBehaviour
         completeQuestWindow.GetComponent<CompleteDailyQuestWindow>().Show(dc);
         completeQuestWindow.Show();
 
-        // When the main camera is inactive, the window is hidden again right away. The flag is
-        // saved so that IsNeedToshowSomeWindows can show it later.
-        if (!Camera.main.gameObject.activeInHierarchy)
+        // When the main camera is inactive (Camera.main is then null), the window is hidden again
+        // right away. The flag is saved so that IsNeedToshowSomeWindows can show it later.
+        if (Camera.main == null || !Camera.main.gameObject.activeInHierarchy)
         {
             completeQuestWindow.Hide();
             StaticData.isNeedCompleteQuestPopup = true;

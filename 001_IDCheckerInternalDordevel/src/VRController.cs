@@ -104,11 +104,11 @@ public class VRController : MonoBehaviour {
             {
                 if (VRObjectsTrans[i] != null)
                 {
-                    // The angle is rate × fixedDeltaTime × sensitivity, in degrees. For example,
-                    // rate 1, fixedDeltaTime 0.02 and sensitivity 50 give 1 degree per frame. The
+                    // The angle is rate × deltaTime × sensitivity, in degrees. For example,
+                    // rate 1, deltaTime 0.02 and sensitivity 50 give 1 degree per frame. The
                     // sign is inverted.
-                    VRObjectsTrans[i].RotateAround(VRObjectsTrans[i].position, VRObjectsTrans[i].right, -gyroData.x * Time.fixedDeltaTime * sensitivity);
-                    VRObjectsTrans[i].RotateAround(VRObjectsTrans[i].position, VRObjectsTrans[i].up, -gyroData.y * Time.fixedDeltaTime * sensitivity);
+                    VRObjectsTrans[i].RotateAround(VRObjectsTrans[i].position, VRObjectsTrans[i].right, -gyroData.x * Time.deltaTime * sensitivity);
+                    VRObjectsTrans[i].RotateAround(VRObjectsTrans[i].position, VRObjectsTrans[i].up, -gyroData.y * Time.deltaTime * sensitivity);
                     // After the loop, baseRotation holds the rotation of the last non-null object.
                     baseRotation = VRObjectsTrans[i].rotation;
                 }

@@ -47,7 +47,7 @@ public class preloaderviewcontroller : MonoBehaviour {
     {
         (notConnectionWindow as AlertDialog).SetMessageLocalizedText(errorCode + _define.androidCode);
         (notConnectionWindow as AlertDialog).SetButtonsText(_define.notAvailableButtonText + _define.androidCode, "");
-        (notConnectionWindow as AlertDialog).OnHide += () =>
+        (notConnectionWindow as AlertDialog).OnHide = () =>
         {
             SetTintPanelVisibility(false);
         };
@@ -56,8 +56,8 @@ public class preloaderviewcontroller : MonoBehaviour {
     internal void ShowDontHaveGPSDialog(string errorCode)
     {
         (noGPSWindow as AlertDialog).SetMessageLocalizedText(errorCode);
-        (noGPSWindow as AlertDialog).OkAction += SocialController.GetInstance().GoToCatsOfflinePage; 
-        (noGPSWindow as AlertDialog).OnHide += () =>
+        (noGPSWindow as AlertDialog).OkAction = SocialController.GetInstance().GoToCatsOfflinePage; 
+        (noGPSWindow as AlertDialog).OnHide = () =>
         {
             SetTintPanelVisibility(false);
         };

@@ -226,7 +226,7 @@ namespace Game
         /// <summary>
         /// Showing the offer hides the game info and starts its countdown. When the countdown runs
         /// out, the offer hides itself and raises OnAddBallTimerEnded, which releases the object.
-        /// Hiding the offer restores the game info and stops a running countdown.
+        /// Hiding the offer while its countdown runs restores the game info and stops the countdown.
         /// </summary>
         public void SetActiveAddBallButton(bool isActive)
         {
@@ -236,7 +236,7 @@ namespace Game
             {
                 HideGameInfo();
                 addBallTimer.Run();
-                addBallTimer.TimeOut += () =>
+                addBallTimer.TimeOut = () =>
                                         {
                                             SetActiveAddBallButton(false);
 
@@ -246,9 +246,11 @@ namespace Game
             }
             else
             {
-                ShowGameInfo();
                 if(addBallTimer.IsWork())
+                {
+                    ShowGameInfo();
                     addBallTimer.Stop();
+                }
             }
         }
 

@@ -7,9 +7,7 @@ namespace IDCheckerInternalDordevel {
     private const string DordevelSettingsAssetExtension = ".asset";
     private static DordevelIDSettings instance;
 
-    /// <summary>
-    /// Not serialized because it is private without SerializeField, so saved values do not persist.
-    /// </summary>
+    [SerializeField]
     private bool logging = true;
 
     public static void SettingsChanged() {

@@ -46,8 +46,8 @@ namespace IDCheckerInternalDordevel {
     }
     static public string Post_ID_JSON(string json) {
       var url = Host + "/query/?json=";
-      // Sends the JSON as a GET query string without encoding, not through _post.
-      return _get(url + json);
+      // Sends the JSON as an encoded GET query string, not through _post.
+      return _get(url + System.Uri.EscapeDataString(json));
     }
   }
 }

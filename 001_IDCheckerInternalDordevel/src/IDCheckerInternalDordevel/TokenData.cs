@@ -8,7 +8,7 @@ namespace IDCheckerInternalDordevel {
     public Platform PlatformType { get; private set; }
 
     public string PlatformName;
-    public string[] AdMob = new string[2];
+    public string[] AdMob = new string[2] { "", "" };
 
     public Dictionary<TokenType, string> Tokens = new Dictionary<TokenType, string>();
 
@@ -23,7 +23,7 @@ namespace IDCheckerInternalDordevel {
       Bundle       = d["bundle"].ToString().Trim(' ');
       PlatformName = d["platformName"].ToString().Trim(' ');
       var adMobs = (d["admobUnits"] as List<object>).OfType<string>().ToArray();
-      // Fewer than two ad units leave AdMob slots null, and the Trim calls below then throw.
+      // Fewer than two ad units leave the other AdMob slots empty.
       if (adMobs.Length >= 1) {
         AdMob[0] = adMobs[0];
       }

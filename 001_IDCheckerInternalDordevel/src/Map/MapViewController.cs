@@ -265,16 +265,13 @@ namespace Map
         {
             dialogPanel.SetActive(true);
             noInternetDialog.Show();
-            // The handler is added on every call and never removed, so repeated showings stack
-            // multiple TryEnableInternet calls on one OK press.
-            noInternetDialog.OkAction += () => { ConnectionManager.TryEnableInternet(); };
+            noInternetDialog.OkAction = () => { ConnectionManager.TryEnableInternet(); };
         }
         public void ShowNoGPSDialog()
         {
             dialogPanel.SetActive(true);
             noGPSDialog.Show();
-            // Handlers stack on repeated calls, as with the internet dialog.
-            noGPSDialog.OkAction += () => { ConnectionManager.TryEnableGPS(); };
+            noGPSDialog.OkAction = () => { ConnectionManager.TryEnableGPS(); };
         }
 
         public void ShowMoneyNotification(string msg, Vector3 pos)

@@ -57,6 +57,11 @@ namespace Menu
             Dordevel.DordevelAds.LoadButton();
         }
 
+        void OnDestroy()
+        {
+            Dordevel.DordevelAds.ButtonLoaded -= LoadAdButton;
+        }
+
         public static MenuViewController GetInstance()
         {
             return _instance;
@@ -136,19 +141,15 @@ namespace Menu
             notConnectionWindow.SetMessageLocalizedText(errorCode + _define.androidCode);
 
             notConnectionWindow.SetButtonsText(_define.notAvailableButtonText + _define.androidCode, string.Empty);
-            // OnHide handlers accumulate with each showing. They only hide the tint, so repeats
-            // are harmless in effect.
-            notConnectionWindow.OnHide += () => { SetTintPanelVisibility(false); };
+            notConnectionWindow.OnHide = () => { SetTintPanelVisibility(false); };
             ShowDialog(notConnectionWindow);
         }
 
         internal void ShowDontHaveGPSDialog(string errorCode)
         {
             noGPSWindow.SetMessageLocalizedText(errorCode);
-            // The OK handler is added on every showing, so repeated showings open the page several
-            // times.
-            noGPSWindow.OkAction += SocialController.GetInstance().GoToCatsOfflinePage;
-            noGPSWindow.OnHide += () => { SetTintPanelVisibility(false); };
+            noGPSWindow.OkAction = SocialController.GetInstance().GoToCatsOfflinePage;
+            noGPSWindow.OnHide = () => { SetTintPanelVisibility(false); };
             ShowDialog(noGPSWindow);
         }
 
