@@ -56,7 +56,7 @@ public class Serializator
         try
         {
             BinaryFormatter bf = new BinaryFormatter();
-            FileStream file = File.Create(achievPath);
+            using FileStream file = File.Create(achievPath);
 
             bf.Serialize(file, data);
             file.Close();

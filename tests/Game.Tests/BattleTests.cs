@@ -162,5 +162,10 @@ public class BattleTests
         Assert.Equal(0, StaticData.gameInfo.pvpBattlesCount);
         Host.RunFor(10);
         Assert.Equal(5, StaticData.gameInfo.pvpBattlesCount);
+
+        // a cooldown started while battles are left, on a timer without its text and background
+        PvPController.GetInstance().Init(new GameObject("bare").AddComponent<PvPTimer>(), Object.FindObjectOfType<CounterButton>());
+        StaticData.isPvPTimerNeedActivate = true;
+        PvPController.GetInstance().Resume();
     }
 }

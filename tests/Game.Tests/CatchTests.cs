@@ -134,6 +134,27 @@ public class CatchTests
         Throw();
         Assert.Equal(4, Decode.ToInt(Player.Instance.GetInfo().playerBalls[BallType.WOOL]));
         Assert.True(StaticData.gameInfo.time < time);
+
+        // out of balls again after a miss: the offer's second countdown ends the round once
+        int ended = 0;
+        GameViewController.GetInstance().OnAddBallTimerEnded += () => ended++;
+        Player.Instance.GetInfo().playerBalls[BallType.WOOL] = Base64Xor.Encode("1");
+        ThrowController.GetInstance().Throw(-Vector3.forward, 5f);
+        Assert.True(Shown("GameViewController/addBallsButton"));
+        Host.RunFor(_define.timeForAdBalls);
+        Assert.Equal(1, ended);
+    }
+
+    [Fact]
+    public void InTheARViewTheGyroTurnsTheCameraByItsRatePerSecond()
+    {
+        StaticData.AR_Enabled = true;
+        TapACat(10);
+        Device.gyroRotationRate = new Vector3(0f, 0.1f, 0f);
+        Host.RunFor(1);
+        Device.gyroRotationRate = Vector3.zero;
+        // 0.1 a second at sensitivity 50: 5 degrees, turned the other way
+        Assert.InRange(GameObject.Find("ARCamera").transform.eulerAngles.y, 354.5f, 355.5f);
     }
 
     [Fact]

@@ -74,8 +74,9 @@ public class CollectionTests
         var panel = Object.FindObjectOfType<CatCollectionPanel>();
         Assert.True(Part<RectTransform>(panel, "notAvailableCatsLabel").gameObject.activeSelf);
         Assert.Equal(Localizator.GetTextValue(_define.notAvailableCats) + " 15", Part<Text>(panel, "notAvailableCatsText").text);
-        // the grid is sized to hold every row
-        Assert.True(((RectTransform)grid[0].transform.parent).sizeDelta.y >= (grid.Count + 2) / 3 * 200f);
+        // the grid is sized to hold its rows of three, no more
+        var content = (RectTransform)grid[0].transform.parent;
+        Assert.Equal((content.childCount + 2) / 3 * 200f, content.sizeDelta.y);
     }
 
     [Fact]
@@ -96,6 +97,11 @@ public class CollectionTests
         Assert.Equal(((int)(14 * 1.4f)).ToString(), Part<Text>(window, "catFrolicText").text);
         Assert.Equal(7f / 15, Part<Image>(window, "progressImage").fillAmount, 4);
         Assert.Equal("level_top_2", Part<Image>(window, "levelTopImage").sprite.name);
+
+        // a count below the first step shows the first badge
+        Player.Instance.GetInfo().playerCatsList[1] = 0;
+        Element(grid, 1).GetComponent<Button>().onClick.Invoke();
+        Assert.Equal("level_top_1", Part<Image>(window, "levelTopImage").sprite.name);
     }
 
     [Fact]

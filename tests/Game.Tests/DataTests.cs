@@ -26,6 +26,15 @@ public class DataTests
         Assert.Equal(4, (int)prefs["Ints"][_define.silverBallKey]);
         Assert.Equal("3:2,7:1", (string)prefs["Strings"][_define.playerCatsKey]);
         Assert.Equal("1797000000;30", (string)prefs["Strings"][_define.lureTimerInfo]);
+
+        // a first launch closed before its first save leaves only its first-run mark
+        data = Launch.NewDataFolder();
+        File.WriteAllText(Path.Combine(data, "PlayerPrefs.json"), "{\"Ints\":{\"" + _define.firstRunKey + "\":0}}");
+        Launch.Example(data, 5);
+        prefs = Launch.Prefs(data);
+        Assert.Equal(1, (int)prefs["Ints"][_define.levelKey]);
+        Assert.Equal(30, (int)prefs["Ints"][_define.woolBallKey]);
+        Assert.Equal(1, (int)prefs["Ints"]["isNamed"]);
     }
 
     [Fact]

@@ -123,6 +123,11 @@ public class FortuneTests
             StaticData.gameInfo.match3TimerInfo.lastTimeChecked = ConnectionManager.GetTime();
         });
         Assert.Equal(0, StaticData.gameInfo.match3BattlesCount);
+        // unlocked, the match-3 button stays off while its cooldown runs and the other has none
+        Player.Instance.GetInfo().level = 12;
+        UIController.GetInstance().ShowMiniGamesPanel();
+        Host.RunFrames(1);
+        Assert.False(Object.FindObjectOfType<MinigamesViewController>().match3.interactable);
         Host.RunFor(5);
         Assert.Equal(5, StaticData.gameInfo.match3BattlesCount);
         Assert.Equal(0, StaticData.gameInfo.match3TimerInfo.lastTimeChecked);

@@ -35,13 +35,16 @@ public class IDCheckerTests
     [Fact]
     public void GetIDJSONGivesTheStoredBundlesPlatformsAndTokens()
     {
-        var info = FromRegistry(Document("a1", Platform("gp", "flurry-gp", "banner-gp", "inter-gp"), Platform("ios", "flurry-ios")));
+        // the second platform lists only one ad unit
+        var info = FromRegistry(Document("a1", Platform("gp", "flurry-gp", "banner-gp", "inter-gp"), Platform("ios", "flurry-ios", "banner-ios").Replace(",\"\"]", "]")));
 
         Assert.Equal("a1", info.Id);
         Assert.Equal(new[] { TokenData.Platform.GooglePlay, TokenData.Platform.AppStore }, info.Data.Select(d => d.PlatformType));
         Assert.Equal("flurry-gp", info.Data[0].Tokens[TokenType.Flurry]);
         Assert.Equal("inter-gp", info.Data[0].Tokens[TokenType.AdMob_Interstitial]);
         Assert.Equal("flurry-ios", info.Data[1].Tokens[TokenType.Flurry]);
+        Assert.Equal("banner-ios", info.Data[1].Tokens[TokenType.AdMob_Banner]);
+        Assert.Equal("", info.Data[1].Tokens[TokenType.AdMob_Interstitial]);
     }
 
     [Fact]

@@ -35,6 +35,7 @@ public class LureTests
         MapViewController.GetInstance().OnCreateLureButtonClick();
         Assert.Equal(1, Lures());
         Assert.False(Button().interactable);
+        Assert.True(Decoy.GetInstance().IsLureActive());
 
         Host.RunFor(_define.lureLifeTime - 1);
         Assert.NotNull(GameObject.FindGameObjectWithTag(_define.lureTag));
@@ -45,6 +46,7 @@ public class LureTests
 
         Host.RunFor(2);
         Assert.Null(GameObject.FindGameObjectWithTag(_define.lureTag));
+        Assert.False(Decoy.GetInstance().IsLureActive());
         Assert.True(Button().interactable);
         var counter = (Text)typeof(CounterButton).GetField("counterText", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Button());
         Assert.Equal("1", counter.text);

@@ -125,6 +125,15 @@ public class MapTests
     }
 
     [Fact]
+    public void AGPSReceiverMadeTwiceLeavesTheLocationServiceOn()
+    {
+        MapPlay.StartMap(Launch.NewDataFolder());
+        new GameObject("GPSReciever").AddComponent<GPSReciever>();
+        Host.RunFrames(1);
+        Assert.Equal(LocationServiceStatus.Running, Input.location.status);
+    }
+
+    [Fact]
     public void AnIdIsStillMadeAfterMoreThanHalfAnHourOfPlay()
     {
         Host.Reset(Launch.NewDataFolder());

@@ -71,6 +71,12 @@ public class MenuTests
         OpenMenu(Launch.NewDataFolder());
         var button = Object.FindObjectOfType<DordevelAdButton>();
         Assert.Same(DordevelAds.seeAlsoButton.Texture, button.GetComponentInChildren<Image>().material.mainTexture);
+
+        // a second menu's button load reaches no button of the first
+        button.gameObject.SetActive(false);
+        Host.LoadScene("Menu");
+        Host.RunFrames(1);
+        Assert.False(button.gameObject.activeSelf);
     }
 
     [Fact]

@@ -94,6 +94,21 @@ public class QuestTests
     }
 
     [Fact]
+    public void AQuestCompletedWhileTheCameraIsOffIsKeptForLater()
+    {
+        var quests = Map(Launch.NewDataFolder(), 60);
+        StaticData.isNeedCompleteQuestPopup = false;
+        quests.Add(Quest(PlayerAction.SPEND_BALL));
+        quests[0].currCount = quests[0].necessCount - 1;
+        Camera.main.gameObject.SetActive(false);
+
+        DailyQuestManager.GetInstance().ReceiveMsg(PlayerAction.SPEND_BALL);
+
+        Assert.True(StaticData.isNeedCompleteQuestPopup);
+        Assert.False(Shown("completeQuestWindow"));
+    }
+
+    [Fact]
     public void TheAchievementsPanelOpensFromLevelFiveAndATapShowsAnAchievementsProgress()
     {
         Map(Launch.NewDataFolder(), 60);
