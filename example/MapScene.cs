@@ -46,7 +46,7 @@ public static class MapScene
     }
 
     // A map item: its collider and Catchable on the root; a cat also has its picture and, second,
-    // the paw that MapController.cccheck turns on when the picture is hidden.
+    // the paw that MapController.UpdateCatPaws turns on when the picture is hidden.
     static GameObject Item(string name, bool cat)
     {
         var item = new GameObject(name);

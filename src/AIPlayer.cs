@@ -26,20 +26,20 @@ public class AIPlayer : BasePlayer {
     }
 
 	private void CreateCatsForAI() {
-		// Example: team strength 300 gives k = 100 and a band of 70..110.
+		// Example: team strength 300 gives averageStrength = 100 and a band of 70..110.
 		int teamStrength = Player.Instance.GetInfo().pvpTeam.Sum(x => x.strength);
-		int k = teamStrength / 3;
-		int _lowPowerBorder = k - Mathf.RoundToInt(k*0.3f);
-		int _highPowerBoreder = k + Mathf.RoundToInt(k*0.1f);
-		List<CatInfo> tmp = StaticData.CatParams.Where(x => x.strength >= _lowPowerBorder && x.strength <= _highPowerBoreder).ToList();
-		// With fewer than three cats in the band, the three nearest to k are taken instead.
-		if (tmp.Count < 3)
-			tmp = StaticData.CatParams.OrderBy(x => Mathf.Abs(x.strength - k)).Take(3).ToList();
+		int averageStrength = teamStrength / 3;
+		int _lowPowerBorder = averageStrength - Mathf.RoundToInt(averageStrength*0.3f);
+		int _highPowerBoreder = averageStrength + Mathf.RoundToInt(averageStrength*0.1f);
+		List<CatInfo> candidates = StaticData.CatParams.Where(x => x.strength >= _lowPowerBorder && x.strength <= _highPowerBoreder).ToList();
+		// With fewer than three cats in the band, the three nearest to the average are taken instead.
+		if (candidates.Count < 3)
+			candidates = StaticData.CatParams.OrderBy(x => Mathf.Abs(x.strength - averageStrength)).Take(3).ToList();
 		
-		// Each pick is removed from tmp, so the three cats differ.
+		// Each pick is removed from candidates, so the three cats differ.
 		for (int i = 0; i < 3; i++) {
-			CatInfo cat = tmp[Random.Range(0, tmp.Count)];
-			tmp.Remove(cat);
+			CatInfo cat = candidates[Random.Range(0, candidates.Count)];
+			candidates.Remove(cat);
 			info.pvpTeam.Add(cat);
 		}
 	}

@@ -32,9 +32,9 @@ public class AchieveDetailWindow : MonoBehaviour
         else
         {
             // Safe only after CheckIsCompleted, which guarantees that the entry exists.
-            Achieve _a = AchievmentManager.GetInstance().GetIncompletedAchievs().Where(x => x.id == id).First();
-            achProgress.SetValue(_a.GetProgress());
-            progressText.text = _a.currCount.ToString() + "/" + _a.necessCount.ToString();
+            Achieve achieve = AchievmentManager.GetInstance().GetIncompletedAchievs().Where(x => x.id == id).First();
+            achProgress.SetValue(achieve.GetProgress());
+            progressText.text = achieve.currCount.ToString() + "/" + achieve.necessCount.ToString();
         }
         achDescrText.text = Localizator.GetAchiveText(id);
 

@@ -89,11 +89,11 @@ public class AnimatedPlayer : MonoBehaviour
         if (isFindedAnyMaps && World.GetInstance().isInited)
         {
             // The Tile component sits on the parent of the hit collider.
-            Tile mCurTile = mInfo.Where(x => x.collider.tag == _define.mapTag).First().transform.parent.GetComponent<Tile>();
+            Tile curTile = mInfo.Where(x => x.collider.tag == _define.mapTag).First().transform.parent.GetComponent<Tile>();
 
             // The callback fires only when the player stands on a tile other than the world's
             // centre tile.
-            if (mCurTile.ID != World.GetInstance().GetCenterTileID())
+            if (curTile.ID != World.GetInstance().GetCenterTileID())
             {
 
                 if (OnTileChanged != null)

@@ -8,7 +8,7 @@ public class ButtonHighlightGroup : MonoBehaviour
 	
 	public HighlightButton[] buttons;
 	
-	PlayerSex tmpSex;
+	PlayerSex selectedSex;
 	
 	public System.Action OnApproved;
 
@@ -39,13 +39,13 @@ public class ButtonHighlightGroup : MonoBehaviour
 		}
 		
 		sender.GetComponent<HighlightButton>().Select(true);
-		tmpSex = (PlayerSex)sender.GetComponent<HighlightButton>().ID;
+		selectedSex = (PlayerSex)sender.GetComponent<HighlightButton>().ID;
 	}
 	
 	public void Approve()
 	{
 		// Only Approve writes the choice to the player, so highlighting by itself changes nothing.
-		Player.Instance.GetInfo().sex = tmpSex;
+		Player.Instance.GetInfo().sex = selectedSex;
 		if(OnApproved!=null)
 			OnApproved();
 		Map.MapViewController.GetInstance().UpdatePlayerInfo();

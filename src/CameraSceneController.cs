@@ -124,15 +124,15 @@ public class CameraSceneController : MonoBehaviour {
 
                 for (int i = 0; i < hits.Length; i++)
                 {
-                    Catchable catc = hits[i].collider.GetComponent<Catchable>();
-                    if (catc != null && catc.IsAvailable() && catc.itemType == SpawnItemType.CAT)
+                    Catchable catchable = hits[i].collider.GetComponent<Catchable>();
+                    if (catchable != null && catchable.IsAvailable() && catchable.itemType == SpawnItemType.CAT)
                     {
                         Debug.Log("click on cat on map");
                         // The cat id is stored before the state change, so the game scene starts
                         // with the right cat.
-                        StaticData.gameInfo.currentCatId = catc.GetItemInfo().itemId;
+                        StaticData.gameInfo.currentCatId = catchable.GetItemInfo().itemId;
                         GetInstance().State = GameState.GAME_VIEW;
-                        catc.Catch();
+                        catchable.Catch();
                         break;
                     }
                 }

@@ -67,7 +67,7 @@ public class DailyQuestManager : MonoBehaviour
         if (isOpened)
         {
             // Expired quests are removed before deciding on a new one.
-            CheckExperienceDate();
+            CheckExpiryDate();
 
             long currTime = ConnectionManager.GetTime();
             // At most one new quest per call, even if several cooldowns have passed, and none while
@@ -79,7 +79,7 @@ public class DailyQuestManager : MonoBehaviour
         }
     }
 
-    public void CheckExperienceDate()
+    public void CheckExpiryDate()
     {
         // Expiry is only checked with a connection, since time comes from ConnectionManager.
         if (ConnectionManager.CheckInternetConnection())
@@ -152,32 +152,32 @@ public class DailyQuestManager : MonoBehaviour
 
     private DailyQuest CreateNewDailyQuest()
     {
-        int id = UnityEngine.Random.Range(0, StaticData.QuestStore.Count);
+        int storeIndex = UnityEngine.Random.Range(0, StaticData.QuestStore.Count);
         // Rerolls only against the first quest's id, to another quest of the store.
-        if (dailyQuest.Count != 0 && StaticData.QuestStore[id].id == dailyQuest[0].id)
+        if (dailyQuest.Count != 0 && StaticData.QuestStore[storeIndex].id == dailyQuest[0].id)
         {
-            id = (id + UnityEngine.Random.Range(1, StaticData.QuestStore.Count)) % StaticData.QuestStore.Count;
+            storeIndex = (storeIndex + UnityEngine.Random.Range(1, StaticData.QuestStore.Count)) % StaticData.QuestStore.Count;
         }
-        DailyQuest temp = new SimpleDailyQuest(StaticData.QuestStore[id]);
-        Analytics.LogEvent(_define.dailyQuestTaken, new System.Collections.Generic.Dictionary<string, object>() { { _define.dailyQuestId, temp.id}});
+        DailyQuest quest = new SimpleDailyQuest(StaticData.QuestStore[storeIndex]);
+        Analytics.LogEvent(_define.dailyQuestTaken, new System.Collections.Generic.Dictionary<string, object>() { { _define.dailyQuestId, quest.id}});
 
         // Shows the popup in the scene UI when a camera scene exists, else in the menu.
         if (CameraSceneController.GetInstance() != null)
         {
-            UIController.GetInstance().ShowNewQuestWindow(temp);
+            UIController.GetInstance().ShowNewQuestWindow(quest);
         }
         else
         {
-            Menu.MenuViewController.GetInstance().ShowNewDailyQuestWindow(temp);
+            Menu.MenuViewController.GetInstance().ShowNewDailyQuestWindow(quest);
         }
 
-        dailyQuest.Add(temp);
+        dailyQuest.Add(quest);
 
         // The cooldown restarts from the new quest's begin time.
-        StaticData.lastDailyQuestTime = temp.beginTime;
+        StaticData.lastDailyQuestTime = quest.beginTime;
 
         Serializator.SaveDailyQuests(dailyQuest);
-        return temp;
+        return quest;
     }
 
     public List<DailyQuest> GetQuests()

@@ -84,8 +84,8 @@ public class LureTimer : BaseTimer
 
     public override bool IsExpiredWhenOffline()
     {
-        long expTime = StaticData.gameInfo.lureTimerInfo.currTimerTick + (ConnectionManager.GetTime() - StaticData.gameInfo.lureTimerInfo.lastTimeChecked);
-        if(expTime >= totalTime )
+        long totalRunningTickCount = StaticData.gameInfo.lureTimerInfo.currTimerTick + (ConnectionManager.GetTime() - StaticData.gameInfo.lureTimerInfo.lastTimeChecked);
+        if(totalRunningTickCount >= totalTime )
         {
             return true;
         }

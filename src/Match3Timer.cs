@@ -118,8 +118,8 @@ public class Match3Timer : BaseTimer
 
     public override bool IsExpiredWhenOffline()
     {
-        long expTime = StaticData.gameInfo.match3TimerInfo.currTimerTick + (ConnectionManager.GetTime() - StaticData.gameInfo.match3TimerInfo.lastTimeChecked);
-        if (expTime >= totalTime)
+        long totalRunningTickCount = StaticData.gameInfo.match3TimerInfo.currTimerTick + (ConnectionManager.GetTime() - StaticData.gameInfo.match3TimerInfo.lastTimeChecked);
+        if (totalRunningTickCount >= totalTime)
         {
             return true;
         }

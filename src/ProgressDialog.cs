@@ -44,15 +44,15 @@ public class ProgressDialog : Dialog
 	}
 
 	IEnumerator ChangeTitle() {
-		int currIndex = 0;
+		int textId = 0;
 		while (true) {
 			if (textIds.Count == 0) {
 				SetDefaultText();
 			}
-			currIndex = textIds[Random.Range(0, textIds.Count)];
-			title.text = Localizator.GetTextValue("map_" + currIndex);
+			textId = textIds[Random.Range(0, textIds.Count)];
+			title.text = Localizator.GetTextValue("map_" + textId);
 			// Removing the shown id means no tip repeats until every id has been used.
-			textIds.Remove(currIndex);
+			textIds.Remove(textId);
 			yield return new WaitForSeconds(Random.Range(4f, 8f));
 		}
 	}

@@ -576,10 +576,10 @@ public static class StaticData {
 		bundleBegin.Add(new BallPurchaseInfo(CostType.NONE, PurchaseType.BALL, BallType.GOLD, 0, 5));
 		bundleBegin.Add(new CountableItemPurchaseInfo(CostType.NONE, PurchaseType.LURE, 0, 2));
 
-		List<PurchaseInfo> bundleSmallB = new List<PurchaseInfo>();
-		bundleSmallB.Add(new MoneyPurchaseInfo(CostType.NONE, PurchaseType.COINS, 0, 1000));
-		bundleSmallB.Add(new BallPurchaseInfo(CostType.NONE, PurchaseType.BALL, BallType.GOLD, 0, 10));
-		bundleSmallB.Add(new CountableItemPurchaseInfo(CostType.NONE, PurchaseType.LURE, 0, 5));
+		List<PurchaseInfo> bundleSmall = new List<PurchaseInfo>();
+		bundleSmall.Add(new MoneyPurchaseInfo(CostType.NONE, PurchaseType.COINS, 0, 1000));
+		bundleSmall.Add(new BallPurchaseInfo(CostType.NONE, PurchaseType.BALL, BallType.GOLD, 0, 10));
+		bundleSmall.Add(new CountableItemPurchaseInfo(CostType.NONE, PurchaseType.LURE, 0, 5));
 
 		List<PurchaseInfo> bundleMiddle = new List<PurchaseInfo>();
 		bundleMiddle.Add(new MoneyPurchaseInfo(CostType.NONE, PurchaseType.COINS, 0, 5000));
@@ -593,7 +593,7 @@ public static class StaticData {
 
 
 		PurchaseItemInfo.Add(_define.bundleBeginId, new BundleItemPurchaseInfo(CostType.MONEY, PurchaseType.BUNDLE, bundleBegin));
-		PurchaseItemInfo.Add(_define.bundleSmallId, new BundleItemPurchaseInfo(CostType.MONEY, PurchaseType.BUNDLE, bundleSmallB));
+		PurchaseItemInfo.Add(_define.bundleSmallId, new BundleItemPurchaseInfo(CostType.MONEY, PurchaseType.BUNDLE, bundleSmall));
 		PurchaseItemInfo.Add(_define.bundleMiddleId, new BundleItemPurchaseInfo(CostType.MONEY, PurchaseType.BUNDLE, bundleMiddle));
 		PurchaseItemInfo.Add(_define.bundleLargeId, new BundleItemPurchaseInfo(CostType.MONEY, PurchaseType.BUNDLE, bundleLarge));
 

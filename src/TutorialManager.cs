@@ -298,13 +298,13 @@ public class TutorialManager : MonoBehaviour
 
 		fivenpcdialog.SetActive(true);
 		
-		var temp = fivenpcdialog.transform.GetChild(2).GetChild(0).localPosition;
+		var pointerPosition = fivenpcdialog.transform.GetChild(2).GetChild(0).localPosition;
 		
 		// The pointer in the fifth dialog is moved and resized to sit over footer child 1, the
 		// collection tab.
-		temp.x = footerbar.transform.GetChild(0).GetChild(1).GetComponent<RectTransform>().localPosition.x;
+		pointerPosition.x = footerbar.transform.GetChild(0).GetChild(1).GetComponent<RectTransform>().localPosition.x;
 		
-		fivenpcdialog.transform.GetChild(2).GetChild(0).localPosition = temp;
+		fivenpcdialog.transform.GetChild(2).GetChild(0).localPosition = pointerPosition;
 		
 		var _height = fivenpcdialog.transform.GetChild(2).GetChild(0).GetComponent<RectTransform>().rect.height;
 		var _width = footerbar.transform.GetChild(0).GetChild(1).GetComponent<RectTransform>().rect.width;
@@ -614,17 +614,17 @@ public class TutorialManager : MonoBehaviour
 		
 		trans.anchoredPosition = beginPos;
 
-		bool _flag = false;
+		bool isMovingUp = false;
 		// The direction flips whenever y reaches either bound, so y oscillates between -300 and 0
 		// in steps of 2, taking 150 fixed updates per sweep. Starting at -300 flips the flag on
 		// the first pass, so the hand moves up first.
 		while (true) 
 		{
 			if(trans.anchoredPosition.y >= endPos.y || trans.anchoredPosition.y <= beginPos.y){
-				_flag = !_flag;
+				isMovingUp = !isMovingUp;
 			}
 			
-			if(_flag){
+			if(isMovingUp){
 				trans.anchoredPosition += offset;
 			}
 			else{
@@ -639,21 +639,21 @@ public class TutorialManager : MonoBehaviour
 	{
 		// Only x and z grow, so the item pulses in the ground plane by 0.1 per fixed update.
 		var _step = new Vector3(0.1f, 0f, 0.1f);
-		var _flag = true;
+		var isGrowing = true;
 		
 		// The loop ends by itself once the item is destroyed, which the cat relies on after
 		// HideMapPart destroys it.
 		while (item != null) 
 		{
-			// Starting with _flag true and the scale at or below minScaleItem flips it to
+			// Starting with isGrowing true and the scale at or below minScaleItem flips it to
 			// shrinking, so the scale keeps falling below the minimum; the item must start
 			// strictly between minScaleItem and maxScaleItem for the pulse to work.
 			if(item.localScale.x >= maxScaleItem || item.localScale.x <= minScaleItem)
 			{
-				_flag = !_flag;
+				isGrowing = !isGrowing;
 			}
 			
-			if(_flag)
+			if(isGrowing)
 			{
 				item.localScale +=_step;
 			}
@@ -671,16 +671,16 @@ public class TutorialManager : MonoBehaviour
 		// Steps of 0.01 between 0.9 and 1.1 give about 20 fixed updates per half pulse. The item
 		// must start strictly inside the range, for example at a scale of 1.
 		var _step = new Vector3(0.01f, 0.01f, 0f);
-		var _flag = true;
+		var isGrowing = true;
 		
 		while (item != null) 
 		{
 			if(item.localScale.x >= maxScale || item.localScale.x <= minScale)
 			{
-				_flag = !_flag;
+				isGrowing = !isGrowing;
 			}
 			
-			if(_flag)
+			if(isGrowing)
 			{
 				item.localScale +=_step;
 			}

@@ -31,12 +31,12 @@ namespace IDCheckerInternalDordevel {
 
       // The json argument is never sent, and the response object is not disposed.
       var response = (HttpWebResponse)request.GetResponse();
-      var s = string.Empty;
-      using (var sw = new StreamReader(response.GetResponseStream())) {
-        s = sw.ReadToEnd();
+      var responseString = string.Empty;
+      using (var reader = new StreamReader(response.GetResponseStream())) {
+        responseString = reader.ReadToEnd();
       }
 
-      return s;
+      return responseString;
     }
     static public TokenInformation Get_ID_JSON(string bundle) {
       // The bundle is appended without escaping, so characters such as & or spaces change the

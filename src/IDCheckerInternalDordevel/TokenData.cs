@@ -74,13 +74,13 @@ namespace IDCheckerInternalDordevel {
     /// </summary>
     public bool IsCurrentPlatform {
       get {
-        var platform = false;
+        var isCurrent = false;
 
         if (PlatformType == Platform.GooglePlay) {
-          platform = true;
+          isCurrent = true;
         }
 
-        return platform;
+        return isCurrent;
       }
     }
     public string PlatformNameFull {

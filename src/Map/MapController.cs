@@ -308,28 +308,28 @@ namespace Map
 
             // Needs the world to be initialized so that GetCenterTile is valid.
             ObjectGenerator.GetInstance().Generate(World.GetInstance().GetCenterTile().GetInfo().TileTms);
-            cccheck();
+            UpdateCatPaws();
         }
 
         /// <summary>
         /// For each "Cat" object, shows the paw child (index 1) only when the first child is
         /// hidden. Every tagged cat needs at least two children.
         /// </summary>
-        public void cccheck()
+        public void UpdateCatPaws()
         {
-            GameObject[] cts = GameObject.FindGameObjectsWithTag("Cat");
-            for (int i = 0; i < cts.Length; i++)
+            GameObject[] cats = GameObject.FindGameObjectsWithTag("Cat");
+            for (int i = 0; i < cats.Length; i++)
             {
-                if (!cts[i].transform.GetChild(0).gameObject.activeSelf)
+                if (!cats[i].transform.GetChild(0).gameObject.activeSelf)
                 {
-                    cts[i].transform.GetChild(1).gameObject.SetActive(true);
+                    cats[i].transform.GetChild(1).gameObject.SetActive(true);
 
                     // Adds a Complete handler each time it is called, so repeated checks stack
                     // more handlers that each flip FlipY.
-                    SetPawCallBack(cts[i].transform.GetChild(1).gameObject);
+                    SetPawCallBack(cats[i].transform.GetChild(1).gameObject);
                 }
                 else
-                    cts[i].transform.GetChild(1).gameObject.SetActive(false);
+                    cats[i].transform.GetChild(1).gameObject.SetActive(false);
             }
         }
 
@@ -337,7 +337,7 @@ namespace Map
         {
             // A random yaw from 0 to 360 degrees makes the paws face different directions.
             go.transform.eulerAngles = new Vector3(go.transform.eulerAngles.x, UnityEngine.Random.Range(0, 360.0f), go.transform.eulerAngles.z);
-            go.GetComponent<SkeletonAnimation>().state.Complete += delegate (Spine.TrackEntry trackdrntry)
+            go.GetComponent<SkeletonAnimation>().state.Complete += delegate (Spine.TrackEntry trackEntry)
             {
                 if (go != null)
                 {
@@ -371,7 +371,7 @@ namespace Map
         {
             World.GetInstance().UpdateTiles();
             ObjectGenerator.GetInstance().Generate(World.GetInstance().GetCenterTile().GetInfo().TileTms);
-            cccheck();
+            UpdateCatPaws();
         }
 
         void CheckOutNotificationReward()
