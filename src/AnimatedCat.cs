@@ -147,14 +147,12 @@ public class AnimatedCat : MonoBehaviour {
     IEnumerator Catch(Sprite catchSprite)
     {
         float _step = 0.05f;
-        Color _color = new Color();
 
         while (true)
         {
             if (mImage.color.a >= 0.9f && mImage.sprite == catchSprite)
             {
-                _color = new Color(mImage.color.r, mImage.color.g, mImage.color.b, 1);
-                mImage.color = _color;
+                mImage.color = new Color(mImage.color.r, mImage.color.g, mImage.color.b, 1);
 
                 if (OnCatched != null)
                     OnCatched();
@@ -163,8 +161,7 @@ public class AnimatedCat : MonoBehaviour {
             }
             else if (mImage.sprite != catchSprite)
             {
-                _color = new Color(mImage.color.r, mImage.color.g, mImage.color.b, mImage.color.a - _step);
-                mImage.color = _color;
+                mImage.color = new Color(mImage.color.r, mImage.color.g, mImage.color.b, mImage.color.a - _step);
 
                 if (mImage.color.a <= 0)
                 {
@@ -173,8 +170,7 @@ public class AnimatedCat : MonoBehaviour {
             }
             else
             {
-                _color = new Color(mImage.color.r, mImage.color.g, mImage.color.b, mImage.color.a + _step);
-                mImage.color = _color;               
+                mImage.color = new Color(mImage.color.r, mImage.color.g, mImage.color.b, mImage.color.a + _step);
             }
 
             yield return new WaitForFixedUpdate();

@@ -82,10 +82,9 @@ public class BattleController : MonoBehaviour {
         var enemyStrengh = currEnemyInfo.pvpTeam.Sum(x => x.strength);
         // Free battles always win; after that the result is weighted by strength.
         if (StaticData.gameInfo.pvpFreeBattlesCount <= 0) {
-            int rand = 0;
             // Integer Range excludes the max, so the win chance is playerStrength/(player+enemy);
             // for example, 60 against 40 wins 60% of the time.
-            rand = Random.Range(-enemyStrengh, playerStrengh);
+            int rand = Random.Range(-enemyStrengh, playerStrengh);
             if (rand >= 0) {
                 if (playerStrengh < enemyStrengh) {
                     Analytics.LogEvent(_define.badRandom, null);

@@ -47,8 +47,8 @@ public class CatCollectionElement : MonoBehaviour
     public void Show()
     {
         // Throws if CatParams has no entry for this id.
-        CatInfo _c = StaticData.CatParams.Where(x => x.id == catID).First();
-        isAvailable = Player.Instance.GetInfo().level >= _c.levelOpen;
+        CatInfo catInfo = StaticData.CatParams.Where(x => x.id == catID).First();
+        isAvailable = Player.Instance.GetInfo().level >= catInfo.levelOpen;
 
         if (isAvailable)
         {
@@ -76,7 +76,7 @@ public class CatCollectionElement : MonoBehaviour
                 Debug.Log(mImage);
                 mImage.sprite = StaticData.CatCollectionImages[catID];
                 mImage.SetNativeSize();
-                SetCount(_c.rarity == Rarity.UNIQUE);
+                SetCount(catInfo.rarity == Rarity.UNIQUE);
                 mButton.interactable = true;
                 mImage.transform.localScale = Vector3.one;
             }
@@ -126,21 +126,21 @@ public class CatCollectionElement : MonoBehaviour
                 catsCount.gameObject.SetActive(true);
                 catsCount.text = (_decCount == 0 ? _count.ToString() : _decCount.ToString() + "k");
 
-                int __i = 0;
+                int spriteIndex = 0;
                 // Finds the first upgrade threshold above the count. For example, a count of 30
                 // with a threshold of 50 shows "30/50" with 0.6 fill. The sprite index follows the
                 // threshold order.
-                foreach (KeyValuePair<int, float> _s in StaticData.CatUpgradeParams)
+                foreach (KeyValuePair<int, float> upgradeParam in StaticData.CatUpgradeParams)
                 {
-                    if (_count < _s.Key)
+                    if (_count < upgradeParam.Key)
                     {
-                        catsCount.text = _count.ToString() + "/" + _s.Key.ToString();
-                        progressImage.fillAmount = 1.0f / ((float)_s.Key / (float)_count);
+                        catsCount.text = _count.ToString() + "/" + upgradeParam.Key.ToString();
+                        progressImage.fillAmount = 1.0f / ((float)upgradeParam.Key / _count);
                         levelTopImage.gameObject.SetActive(true);
-                        levelTopImage.sprite = levelTopSprites[__i];
+                        levelTopImage.sprite = levelTopSprites[spriteIndex];
                         break;
                     }
-                    __i++;
+                    spriteIndex++;
                 }
             }
             else

@@ -142,9 +142,7 @@ public class CatCollectionPanel : MonoBehaviour
 		
 		if (notAvailable != null && notAvailable.Count() != 0)
 		{
-			var levelOpen = notAvailable.First().levelOpen;
-
-			SetActiveNoAvailableCatsLabel(true, levelOpen);
+			SetActiveNoAvailableCatsLabel(true, notAvailable.First().levelOpen);
 		}
 		else
 		{

@@ -202,8 +202,7 @@ public class ChooseTeamPanel : MonoBehaviour {
     Player.Instance.GetInfo ().pvpTeam = new List<CatInfo> ();
 
     for (int i = 0 ; i < currPlayerTeam.Length ; i++) {
-      CatInfo cat = currPlayerTeam [i];
-      Player.Instance.GetInfo ().pvpTeam.Add (cat);
+      Player.Instance.GetInfo ().pvpTeam.Add (currPlayerTeam [i]);
     }
 
     BattleController.GetInstance ().SendMessage ("OnPlayerTeamChanged");

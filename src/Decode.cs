@@ -4,12 +4,8 @@ public static class Decode
 {
     public static int ToInt(string value)
     {
-        string decoded = "";
-
-        decoded = Base64Xor.Decode(value);
-
         // Throws FormatException or OverflowException unless the decoded text is an in-range
         // integer.
-        return Convert.ToInt32(decoded);
+        return Convert.ToInt32(Base64Xor.Decode(value));
     }
 }

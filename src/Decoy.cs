@@ -15,7 +15,7 @@ public class Decoy : MonoBehaviour {
     public AnimatedPlayer player;
     public float lureOfset = 0.0f;
     public float offset = 10;
-    private long lureTimeLeft = 0;
+    private long lureTimePassed = 0;
     private int currLuredCatsCount = 0;
     private Vector3 currPlayerPos;
     public Action OnLureExpired;
@@ -42,7 +42,7 @@ public class Decoy : MonoBehaviour {
 
     void Stop() {
         StopAllCoroutines();
-        lureTimeLeft = 0;
+        lureTimePassed = 0;
     }
 
     /// <summary>
@@ -52,7 +52,7 @@ public class Decoy : MonoBehaviour {
         this.lureTimer = lureTimer;
         this.lureButton = lureButton;
         if (StaticData.tutorial) {
-            lureTimer.Create(15, null);
+            lureTimer.Create(_define.lureLifeTimeForTutorial, null);
         } else {
             lureTimer.Create(_define.lureLifeTime);
         }
@@ -104,7 +104,7 @@ public class Decoy : MonoBehaviour {
             Player.Instance.GetInfo().lureCount = Base64Xor.Encode(_count.ToString());
         }
 
-        GameObject p = GameObject.Find("Player");
+        GameObject playerObject = GameObject.Find("Player");
         Vector3 position;
         Vector2 target;
 
@@ -112,7 +112,7 @@ public class Decoy : MonoBehaviour {
             position = player.GetTransform().position;
             target = new Vector2(position.x, position.z - lureOfset);
         } else {
-            position = p.transform.position;
+            position = playerObject.transform.position;
             target = new Vector2(position.x, (-120));
         }
            
@@ -129,12 +129,12 @@ public class Decoy : MonoBehaviour {
         }
         Map.MapViewController.GetInstance().UpdatePlayerInfo();
         // Ticks start from the timer's elapsed time, so a resumed lure continues where it stopped.
-        lureTimeLeft = lureTimer.GetTime();
-        Debug.Log("luretimeleft is " + lureTimeLeft);
+        lureTimePassed = lureTimer.GetTime();
+        Debug.Log("luretimeleft is " + lureTimePassed);
         if (!StaticData.tutorial) {
             currPlayerPos = player.GetTransform().position;
         } else {
-            currPlayerPos = p.transform.position;
+            currPlayerPos = playerObject.transform.position;
         }
 
         // Stops any previous lure loop so only one coroutine counts ticks.
@@ -145,8 +145,7 @@ public class Decoy : MonoBehaviour {
     public bool IsNonEmpty() {
         Debug.Log("lures before decoding " + Base64Xor.Decode(Player.Instance.GetInfo().lureCount));
         Debug.Log("lures after decoding " + Convert.ToInt32(Base64Xor.Decode(Player.Instance.GetInfo().lureCount)));
-        int _count = Convert.ToInt32(Base64Xor.Decode(Player.Instance.GetInfo().lureCount));
-        return _count > 0;
+        return Convert.ToInt32(Base64Xor.Decode(Player.Instance.GetInfo().lureCount)) > 0;
     }
 
     public bool IsLureActive() {
@@ -194,7 +193,7 @@ public class Decoy : MonoBehaviour {
 
     public void EndLure() {
         StopAllCoroutines();
-        lureTimeLeft = 0;
+        lureTimePassed = 0;
         // The count carries over to a resumed lure; 4 or more resets it to 0.
         StaticData.luredCatsCount = currLuredCatsCount >= 4 ? 0 : currLuredCatsCount;
         RemoveLure();
@@ -206,7 +205,7 @@ public class Decoy : MonoBehaviour {
 
     public void PauseLure() {
         StopAllCoroutines();
-        lureTimeLeft = 0;
+        lureTimePassed = 0;
         StaticData.luredCatsCount = currLuredCatsCount >= 4 ? 0 : currLuredCatsCount;
         RemoveLure();
     }
@@ -229,30 +228,30 @@ public class Decoy : MonoBehaviour {
         int _defaultTime = StaticData.tutorial ? _define.lureLifeTimeForTutorial : _define.lureLifeTime;
         while (true) {
             // Each tick is one timeStep; the lure ends when ticks reach the lifetime.
-            if (lureTimeLeft >= _defaultTime) {
+            if (lureTimePassed >= _defaultTime) {
                 Debug.Log("endlure");
                 EndLure();
                 break;
             } else {
                 // Tick 3 gives an early guaranteed rare; a resume past tick 3 skips it.
-                if (lureTimeLeft == 3) {
+                if (lureTimePassed == 3) {
                     LureKitten(true);
                 } else {
                     // Every 15th tick tries a random cat, and this is checked before the final
                     // guarantee.
-                    if (lureTimeLeft % 15 == 0 && lureTimeLeft > 0) {
+                    if (lureTimePassed % 15 == 0 && lureTimePassed > 0) {
                         LureKitten(false);
                     } else {
                         // A guaranteed rare five ticks before the end, unless that tick is a
                         // multiple of 15.
-                        if (_defaultTime - lureTimeLeft == 5) {
+                        if (_defaultTime - lureTimePassed == 5) {
                             LureKitten(true);
                         }
                     }
                 }
             }
-            lureTimeLeft++;
-            yield return new WaitForSeconds((float)_define.timeStep);
+            lureTimePassed++;
+            yield return new WaitForSeconds(_define.timeStep);
         }
     }
 }

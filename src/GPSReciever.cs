@@ -52,11 +52,8 @@ public class GPSReciever : MonoBehaviour
     }
 
 	public int GetGPSStatus() {
-		int status = GPS_NOT_INITIALIZED;
-
 		using AndroidJavaClass gpsManager = new AndroidJavaClass("com.dordevel.unitylocationlibrary.GPSManager");
-		status = gpsManager.CallStatic<int>("checkGPSStatus");
-		return status;
+		return gpsManager.CallStatic<int>("checkGPSStatus");
 	}
 
     public bool TryEnableGPS() {

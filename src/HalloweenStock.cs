@@ -16,9 +16,7 @@ public class HalloweenStock : BaseStock
 
     public override bool CheckExpiration()
     {
-        long currTickTime = ConnectionManager.GetTime();
-
-        if(currTickTime >= this.endTime)
+        if(ConnectionManager.GetTime() >= this.endTime)
         {
             return true;
         }

@@ -33,8 +33,7 @@ public class ImageSlider : MonoBehaviour
 	{
 		// The fill is value divided by the stored default, e.g. 30 of 120 gives 0.25, and
 		// SetDefaultValue must run first.
-		float percentage = value / mDefaultValue;
-		fillImage.fillAmount = percentage;
+		fillImage.fillAmount = value / mDefaultValue;
 	}
 	
 	public void SetValue(float value)

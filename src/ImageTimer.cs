@@ -15,7 +15,7 @@ public class ImageTimer : MonoBehaviour {
 	public void Run(int currCount, int count) {
 		time = count;
 		currTime = currCount;
-		mWaitForSeconds = new WaitForSeconds((float)_define.timeStep);
+		mWaitForSeconds = new WaitForSeconds(_define.timeStep);
 		// Stops any earlier run so two countdowns never tick together.
 		StopAllCoroutines();
 		StartCoroutine(Process());
@@ -42,7 +42,7 @@ public class ImageTimer : MonoBehaviour {
 			// For example, currTime 125 drops to 124 and shows "2m"; with time 300, fill is 1 -
 			// 124/300 ≈ 0.59.
 			timerText.text = ((--currTime) / 60).ToString() + "m";
-			timerImage.fillAmount = 1f - (float)currTime / (float)time;
+			timerImage.fillAmount = 1f - (float)currTime / time;
 			yield return mWaitForSeconds;
 		}
 	}

@@ -43,7 +43,6 @@ public class LevelUpPanel : MonoBehaviour
         var legend = Player.Instance.GetInfo().playerCatsList.Keys.Where(x => StaticData.CatParams[x - 1].rarity == Rarity.LEGENDARY).Count();
         var unique = Player.Instance.GetInfo().playerCatsList.Keys.Where(x => StaticData.CatParams[x - 1].rarity == Rarity.UNIQUE).Count();
 
-        var ev = _define.levelUpInfoKey;
         Dictionary<string, object> val = new Dictionary<string, object>()
         {
             { _define.playerMoneyKey, Player.Instance.GetInfo().money},
@@ -68,6 +67,6 @@ public class LevelUpPanel : MonoBehaviour
             },
             { _define.totalSessionCount, StaticData.sessionCount }
         };
-        Analytics.LogEvent(ev, val);
+        Analytics.LogEvent(_define.levelUpInfoKey, val);
     }
 }

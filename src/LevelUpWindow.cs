@@ -145,7 +145,6 @@ public class LevelUpWindow : MonoBehaviour
         var legend = Player.Instance.GetInfo().playerCatsList.Keys.Where(x => StaticData.CatParams[x - 1].rarity == Rarity.LEGENDARY).Count();
         var unique = Player.Instance.GetInfo().playerCatsList.Keys.Where(x => StaticData.CatParams[x - 1].rarity == Rarity.UNIQUE).Count();
 
-        var ev = _define.levelUpInfoKey;
         Dictionary<string, object> val = new Dictionary<string, object>()
         {
             { _define.playerMoneyKey, Player.Instance.GetInfo().money},
@@ -170,6 +169,6 @@ public class LevelUpWindow : MonoBehaviour
             },
             { _define.totalSessionCount, StaticData.sessionCount }
         };
-        Analytics.LogEvent(ev, val);
+        Analytics.LogEvent(_define.levelUpInfoKey, val);
     }
 }

@@ -114,7 +114,6 @@ public class LoadingController : MonoBehaviour
     {
         StopAllCoroutines();
         StaticData.sessionCount++;
-        int scene = SceneManager.GetActiveScene().buildIndex;
         SceneManager.LoadScene("map");
     }
 
@@ -132,22 +131,19 @@ public class LoadingController : MonoBehaviour
             int n1 = UnityEngine.Random.Range(0, 9);
             int n2 = UnityEngine.Random.Range(9, 19);
             int n3 = UnityEngine.Random.Range(19,28);
-            GameObject g1;
-            GameObject g2;
-            GameObject g3;
             if (anims[n1] != null)
             {
-              g1 = Instantiate(anims[n1], animConteyner_1.transform , false) as GameObject;
+              Instantiate(anims[n1], animConteyner_1.transform , false);
 
             }
             if (anims[n2] != null)
             {
-               g2 = Instantiate(anims[n2], animConteyner_2.transform, false) as GameObject;
+               Instantiate(anims[n2], animConteyner_2.transform, false);
 
             }
             if (anims[n3] != null)
             {
-               g3 = Instantiate(anims[n3], animConteyner_3.transform, false) as GameObject;
+               Instantiate(anims[n3], animConteyner_3.transform, false);
             }
         }
         int _counter = 0;

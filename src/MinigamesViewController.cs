@@ -96,7 +96,7 @@ public class MinigamesViewController :MonoBehaviour
         {
             cataball.interactable = false;
             cooldown.SetActive(true);
-            time.text = string.Format($"{pvpcooldown.GetCurrMin()}:{pvpcooldown.GetCurrSec()}");
+            time.text = $"{pvpcooldown.GetCurrMin()}:{pvpcooldown.GetCurrSec()}";
         }
         else
         {
@@ -107,7 +107,7 @@ public class MinigamesViewController :MonoBehaviour
         {
             match3.interactable = false;
             cooldownm3.SetActive(true);
-            timem3.text = string.Format($"{match3cooldown.GetCurrMin()}:{match3cooldown.GetCurrSec()}");
+            timem3.text = $"{match3cooldown.GetCurrMin()}:{match3cooldown.GetCurrSec()}";
         }
         else
         {

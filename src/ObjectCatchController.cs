@@ -114,9 +114,9 @@ public class ObjectCatchController : MonoBehaviour
             StartCoroutine(Timer(mCurrTimerTick));
 	}
 
-    internal void RunAfterVideo(float v)
+    internal void RunAfterVideo(float time)
     {
-        StartCoroutine(Timer(v));
+        StartCoroutine(Timer(time));
     }
 
     public void Stop()
@@ -176,8 +176,7 @@ public class ObjectCatchController : MonoBehaviour
         // object laughs and the countdown continues.
         if (StaticData.BallParams[StaticData.gameInfo.currentBall].isEscapeAble && !StaticData.tutorial)
         {
-                var rnd = Random.Range(0, 1f);
-                if (rnd >= 0.5f)
+                if (Random.Range(0, 1f) >= 0.5f)
                 {
                     mCurrTimerTick = 0;
                     StopAllCoroutines();
@@ -225,13 +224,13 @@ public class ObjectCatchController : MonoBehaviour
 
     public void ShowCatch()
     {
-        var ballParticles = Instantiate(catCatchedEffectPrefab);
+        var catchParticles = Instantiate(catCatchedEffectPrefab);
         var pos = currCatchObject.transform.position;
         // The effect is moved 2 units back on z from the object and removed after 3.5 s.
         pos.z -= 2;
-        ballParticles.transform.position = pos;
-        ballParticles.transform.rotation = Quaternion.identity;
-        Destroy(ballParticles, 3.5f);
+        catchParticles.transform.position = pos;
+        catchParticles.transform.rotation = Quaternion.identity;
+        Destroy(catchParticles, 3.5f);
 
         // This cancels any pending gold-ball catch. Stop also ends the delayed CatchCat, because
         // it stops all coroutines.
@@ -262,13 +261,13 @@ public class ObjectCatchController : MonoBehaviour
 
 	private IEnumerator Timer(float time)
 	{
-		var timeForm = time;
+		var timeLeft = time;
 		// Each tick lowers the time by one and saves it for resume. Starting from 5 shows 4, 3, 2,
 		// 1 and then ends. A start of 1 or less ends at once.
-		while(timeForm > 1)
+		while(timeLeft > 1)
 		{
-            StaticData.gameInfo.time = --timeForm;
-			mCurrTimerTick = timeForm;
+            StaticData.gameInfo.time = --timeLeft;
+			mCurrTimerTick = timeLeft;
 			Game.GameViewController.GetInstance().UpdatePlayerTimer();
 			yield return mWait;
 		}

@@ -30,9 +30,7 @@ public class PathCalculator
         double a = System.Math.Pow(dlat / 2.0D, 2.0D) + System.Math.Cos(lat1 * _d2r) * System.Math.Cos(lat2 * _d2r)
               * System.Math.Pow(dlong / 2.0D, 2.0D);
         double c = 2.0D * System.Math.Atan2(System.Math.Sqrt(a), System.Math.Sqrt(1.0D - a));
-        double d = _eQuatorialEarthRadius * c;
-
-        return d;
+        return _eQuatorialEarthRadius * c;
     }
     
     public static void Run(Vector2 pos)

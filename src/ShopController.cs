@@ -63,11 +63,10 @@ public class ShopController : MonoBehaviour
         }
         StaticData.SaveData();
 
-        var evName = _define.purchaseSucKey;
         var parameters = new Dictionary<string, object>();
         parameters.Add(_define.itemTypeKey, purchaseInfo.type);
         parameters.Add(id, true);
-        Analytics.LogEvent(evName, parameters);
+        Analytics.LogEvent(_define.purchaseSucKey, parameters);
     }
 
     public void RestorePurchases() {
@@ -79,9 +78,9 @@ public class ShopController : MonoBehaviour
     }
 
     public void GetFreeCoins() {
-        var oldCount = System.Convert.ToInt32(Base64Xor.Decode(Player.Instance.GetInfo().money));
-        oldCount += _define.freeMoneyReward;
-        Player.Instance.GetInfo().money = Base64Xor.Encode(oldCount.ToString());
+        var coinsCount = System.Convert.ToInt32(Base64Xor.Decode(Player.Instance.GetInfo().money));
+        coinsCount += _define.freeMoneyReward;
+        Player.Instance.GetInfo().money = Base64Xor.Encode(coinsCount.ToString());
         // Marks the ad window as shown and restarts the free-coins timer after granting the
         // reward.
         StaticData.isAdvWindowShowed = true;
@@ -97,9 +96,9 @@ public class ShopController : MonoBehaviour
     /// Adds 5 wool balls and resumes a paused game if one is running.
     /// </summary>
     public void GetFreeBalls() {
-        var oldCount = System.Convert.ToInt32(Base64Xor.Decode(Player.Instance.GetInfo().playerBalls[BallType.WOOL]));
-        oldCount += 5;
-        Player.Instance.GetInfo().playerBalls[BallType.WOOL] = Base64Xor.Encode(oldCount.ToString());
+        var woolBallsCount = System.Convert.ToInt32(Base64Xor.Decode(Player.Instance.GetInfo().playerBalls[BallType.WOOL]));
+        woolBallsCount += 5;
+        Player.Instance.GetInfo().playerBalls[BallType.WOOL] = Base64Xor.Encode(woolBallsCount.ToString());
         if (Game.GameController.GetInstance() != null) {
             Game.GameController.GetInstance().Resume();
         }

@@ -8,7 +8,7 @@ public class ShopPanel : MonoBehaviour {
 
     [SerializeField] private PlayerBallInfoBar ballInfoBar;
     [SerializeField] private ScrollRect shopView;
-    private Vector2 ballPosition = new Vector2(0, 0);
+    private Vector2 ballPosition = Vector2.zero;
     /// <summary>
     /// Content offsets in canvas units; they only line up while the section heights in the layout
     /// stay the same.

@@ -76,12 +76,11 @@ public class TutorialController : MonoBehaviour
     /// </summary>
     public void Run()
     {
-        string actionkey = _define.tutorialActionKey;
 
         Dictionary<string, object> actionparams = new Dictionary<string, object>();
         actionparams.Add(_define.tutorialBeginKey, true);
 
-        Analytics.LogEvent(actionkey, actionparams);
+        Analytics.LogEvent(_define.tutorialActionKey, actionparams);
 
         switch (currStep)
         {
@@ -372,12 +371,11 @@ public class TutorialController : MonoBehaviour
 
     void EndTutorial()
     {
-        string actionkey = _define.tutorialActionKey;
 
         Dictionary<string, object> actionparams = new Dictionary<string, object>();
         actionparams.Add(_define.tutorialEndedKey, true);
 
-        Analytics.LogEvent(actionkey, actionparams);
+        Analytics.LogEvent(_define.tutorialActionKey, actionparams);
 
         playerMenuButton.SetActive(true);
         backFromGameButton.SetActive(true);
@@ -405,14 +403,14 @@ public class TutorialController : MonoBehaviour
         Vector2 endPos = new Vector2(0.0f, 0.0f);
         Vector2 offset = new Vector2(0.0f, 2f);
         trans.anchoredPosition = beginPos;
-        bool isMove = false;
+        bool isMovingUp = false;
 
         while (true)
         {
             if (trans.anchoredPosition.y >= endPos.y || trans.anchoredPosition.y <= beginPos.y)
-                isMove = !isMove;
+                isMovingUp = !isMovingUp;
 
-            if (isMove)
+            if (isMovingUp)
                 trans.anchoredPosition += offset;
             else
                 trans.anchoredPosition -= offset;
@@ -428,16 +426,16 @@ public class TutorialController : MonoBehaviour
     IEnumerator BlinkItem(Transform item)
     {
         Vector3 _step = new Vector3(0.1f, 0.0f, 0.1f);
-        bool _flag = true;
+        bool isGrowing = true;
 
         while (true)
         {
             if (item != null)
             {
                 if (item.localScale.x >= maxScaleItem || item.localScale.x <= minScaleItem)
-                    _flag = !_flag;
+                    isGrowing = !isGrowing;
 
-                if (_flag)
+                if (isGrowing)
                     item.localScale += _step;
                 else
                     item.localScale -= _step;
@@ -455,16 +453,16 @@ public class TutorialController : MonoBehaviour
     IEnumerator BlinkRectItem(Transform item, float minScale, float maxScale)
     {
         Vector3 _step = new Vector3(0.01f, 0.01f, 0.0f);
-        bool _flag = true;
+        bool isGrowing = true;
 
         while (true)
         {
             if (item != null)
             {
                 if (item.localScale.x >= maxScale || item.localScale.x <= minScale)
-                    _flag = !_flag;
+                    isGrowing = !isGrowing;
 
-                if (_flag)
+                if (isGrowing)
                     item.localScale += _step;
                 else
                     item.localScale -= _step;

@@ -432,7 +432,7 @@ public class UIController : MonoBehaviour
     /// Shows a quest-complete popup that was deferred earlier. The flag is cleared and saved, so
     /// the popup appears once only.
     /// </summary>
-    public void IsNeedToshowSomeWindows()
+    public void ShowPendingWindows()
     {
         if (StaticData.isNeedCompleteQuestPopup)
         {
@@ -450,7 +450,7 @@ public class UIController : MonoBehaviour
         completeQuestWindow.Show();
 
         // When the main camera is inactive (Camera.main is then null), the window is hidden again
-        // right away. The flag is saved so that IsNeedToshowSomeWindows can show it later.
+        // right away. The flag is saved so that ShowPendingWindows can show it later.
         if (Camera.main == null || !Camera.main.gameObject.activeInHierarchy)
         {
             completeQuestWindow.Hide();
@@ -461,7 +461,7 @@ public class UIController : MonoBehaviour
 
     public void ShowTutorialHintInfo(string text)
     {
-        ((tutorialHintWindow as AlertDialog).OnHide) += () =>
+        tutorialHintWindow.OnHide += () =>
         {
             Analytics.LogEvent(_define.tutorialStepComplete, new Dictionary<string, object>() { { "step 7", true } });
             TutorialManager.GetInstance().CheckState();
@@ -473,7 +473,7 @@ public class UIController : MonoBehaviour
 
     public void ShowTutorialEndedWindow()
     {
-        (tutorialEndedWindow as AlertDialog).OnHide += () =>
+        tutorialEndedWindow.OnHide += () =>
         {
             TutorialManager.GetInstance().CheckState();
         };
@@ -494,7 +494,7 @@ public class UIController : MonoBehaviour
     /// </summary>
     public void ShowChoosePlayerSexWindow(bool show, bool isUsed)
     {
-        (choosePlayerWindow as AlertDialog).OnHide += () =>
+        choosePlayerWindow.OnHide += () =>
         {
             SetActiveWindowTint(false);
         };
@@ -514,7 +514,7 @@ public class UIController : MonoBehaviour
     {
         SetActiveWindowTint(true);
         (alertWindow as AlertDialog).SetMessageLocalizedText(text);
-        (alertWindow as AlertDialog).SetAction(action);
+        alertWindow.SetAction(action);
         alertWindow.Show();
     }
     /// <summary>
@@ -525,7 +525,7 @@ public class UIController : MonoBehaviour
         SetActiveWindowTint(true);
         (alertWindow as AlertDialog).SetMessageLocalizedText(text);
         (alertWindow as AlertDialog).SetButtonsText(okButText, string.Empty);
-        (alertWindow as AlertDialog).SetAction(action);
+        alertWindow.SetAction(action);
         alertWindow.Show();
     }
 
@@ -540,7 +540,7 @@ public class UIController : MonoBehaviour
     public void ShowNoMoneyWindow(Action action)
     {
         SetActiveWindowTint(true);
-        (notHaveMoneyWindow as AlertDialog).SetAction(action);
+        notHaveMoneyWindow.SetAction(action);
         notHaveMoneyWindow.Show();    
     }
 

@@ -10,7 +10,7 @@ public class VRController : MonoBehaviour {
 
     Quaternion cameraRot = Quaternion.identity;
     Quaternion calibrateRot = Quaternion.identity;
-    Quaternion baseRotation = Quaternion.Euler(0.0F, 0.0F, 0.0F);
+    Quaternion baseRotation = Quaternion.identity;
 
     public float sensitivity;
 
@@ -65,7 +65,7 @@ public class VRController : MonoBehaviour {
     {
         for (int i = 0; i < VRObjectsTrans.Length; i++)
         {
-            if (VRObjectsTrans[i] != null) VRObjectsTrans[i].rotation = Quaternion.Euler(Vector3.zero);
+            if (VRObjectsTrans[i] != null) VRObjectsTrans[i].rotation = Quaternion.identity;
         }
     }
 

@@ -51,7 +51,7 @@ public class WheelOfFortunePanel : MonoBehaviour {
     public void GetFreeTicketsButtonClick() {
         // The third callback shows the no-ad alert when no rewarded video can be shown.
         Dordevel.Dordevel.getInstance().ShowVideo(AdType.REWARDED, GetFreeTickets, null, () => {
-            UIController.GetInstance().ShowAlertWindow((System.Action)null, _define.noAvailableAdv, "close");
+            UIController.GetInstance().ShowAlertWindow(null, _define.noAvailableAdv, "close");
         });
     }
 
@@ -96,10 +96,10 @@ public class WheelOfFortunePanel : MonoBehaviour {
 
     private void GetFreeTickets() {
         StaticData.wheelOfFortuneAdCounter++;
-        var oldTicketsCount = System.Convert.ToInt32(Base64Xor.Decode(Player.Instance.GetInfo().luckyTicketCount));
+        var tickets = System.Convert.ToInt32(Base64Xor.Decode(Player.Instance.GetInfo().luckyTicketCount));
         var rewardTicketsCount = CalculateTicketReward();
-        oldTicketsCount += rewardTicketsCount;
-        Player.Instance.GetInfo().luckyTicketCount = Base64Xor.Encode(oldTicketsCount.ToString());
+        tickets += rewardTicketsCount;
+        Player.Instance.GetInfo().luckyTicketCount = Base64Xor.Encode(tickets.ToString());
         StaticData.SaveData();
         UpdateInfo();
     }

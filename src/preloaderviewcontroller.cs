@@ -47,7 +47,7 @@ public class preloaderviewcontroller : MonoBehaviour {
     {
         (notConnectionWindow as AlertDialog).SetMessageLocalizedText(errorCode + _define.androidCode);
         (notConnectionWindow as AlertDialog).SetButtonsText(_define.notAvailableButtonText + _define.androidCode, "");
-        (notConnectionWindow as AlertDialog).OnHide = () =>
+        notConnectionWindow.OnHide = () =>
         {
             SetTintPanelVisibility(false);
         };
@@ -57,7 +57,7 @@ public class preloaderviewcontroller : MonoBehaviour {
     {
         (noGPSWindow as AlertDialog).SetMessageLocalizedText(errorCode);
         (noGPSWindow as AlertDialog).OkAction = SocialController.GetInstance().GoToCatsOfflinePage; 
-        (noGPSWindow as AlertDialog).OnHide = () =>
+        noGPSWindow.OnHide = () =>
         {
             SetTintPanelVisibility(false);
         };

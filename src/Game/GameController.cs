@@ -208,7 +208,7 @@ namespace Game
                 // First throws if the current cat id is missing from CatParams.
                 StaticData.gameInfo.currentXp += StaticData.CatParams.Where (x => x.id == catId).First ().xp;
                 UpdatePlayerInfo ();
-                UIController.GetInstance ().IsNeedToshowSomeWindows ();
+                UIController.GetInstance ().ShowPendingWindows ();
 
                 Player.Instance.GetInfo().totalCatsCount++;
 
@@ -354,7 +354,7 @@ namespace Game
         {
 			// At level 1 the threshold is forced to 65.
 			if(Player.Instance.GetInfo().level==1)
-				StaticData.gameInfo.nextLevelXp = Mathf.RoundToInt(65);
+				StaticData.gameInfo.nextLevelXp = 65;
            
             // At most one level is gained per catch, and surplus xp carries over. At level 1 with
             // 70 xp, the player reaches level 2 with 5 xp left, gains 2 × 10 = 20 coins, and the
@@ -390,8 +390,8 @@ namespace Game
             else
             {
                 // This must be read before OnGameEnded stops the catch timer.
-                int post = MyTimer.GetCustomeTimeInSeconds(_define.catchTime);
-                CustomeAnalitics.CatCatch(ThrowController.GetInstance().throwCount, post);
+                int seconds = MyTimer.GetCustomeTimeInSeconds(_define.catchTime);
+                CustomeAnalitics.CatCatch(ThrowController.GetInstance().throwCount, seconds);
             }
         }
 

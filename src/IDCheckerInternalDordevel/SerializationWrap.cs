@@ -55,8 +55,7 @@ namespace IDCheckerInternalDordevel {
 
     public static SerializationWrap ReadFromLocalStorage() {
       // Returns null when no asset exists at the path or its type differs.
-      var asset = Resources.Load(DordevelIDChecker.LocalTokenStoragePath) as SerializationWrap;
-      return asset;
+      return Resources.Load(DordevelIDChecker.LocalTokenStoragePath) as SerializationWrap;
     }
   }
 }
